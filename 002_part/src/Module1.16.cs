@@ -1,0 +1,65 @@
+using System;
+using f;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.CompilerServices;
+
+internal partial class Module1 {
+
+	/// <summary>
+	/// Size is the element count at offset 8, kept by insert and erase.
+	/// </summary>
+	internal static unsafe uint Tree_Size(std.bv* self) {
+		return (uint)(*((int*)((System.IntPtr)self + 8)));
+	}
+
+	/// <summary>
+	/// The node is stored first; a null container goes to the invalid-parameter handler.
+	/// </summary>
+	internal static unsafe std.bv.const_iterator* ConstIterator_Construct(std.bv.const_iterator* self, std.cg._Node* _Pnode, std.bv* _Plist) {
+		(*((int*)(self))) = 0;
+
+		(*((int*)((System.IntPtr)self + 4))) = (int)_Pnode;
+
+		if (_Plist == null) {
+			_invalid_parameter_noinfo();
+		}
+		(*((int*)(self))) = (int)_Plist;
+
+		return self;
+	}
+
+	internal static unsafe std.bv.const_iterator* ConstIterator_ConstructDefault(std.bv.const_iterator* self) {
+		(*((int*)(self))) = 0;
+		(*((int*)((System.IntPtr)self + 4))) = 0;
+		return self;
+	}
+
+	/// <summary>
+	/// A zero first field is the null state.
+	/// </summary>
+	internal static unsafe std.cu* TreePtr_Construct(std.cu* self) {
+		(*((int*)(self))) = 0;
+
+		return self;
+	}
+
+	internal static unsafe std.bv.const_iterator* ConstIterator_Decrement(std.bv.const_iterator* self) {
+		qyt(self);
+
+		return self;
+	}
+
+	internal static unsafe std.bv.const_iterator* ConstIterator_Increment(std.bv.const_iterator* self) {
+		qys(self);
+
+		return self;
+	}
+
+	/// <summary>
+	/// The limit is the largest 32-bit count of 8-byte elements that fits in the address range.
+	/// </summary>
+	internal static unsafe uint Allocator_MaxSize(std.ch* self) {
+		return 536870911;
+	}
+}

@@ -1,0 +1,15 @@
+using f;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.CompilerServices;
+
+internal partial class Module1 {
+
+	/// <summary>
+	/// Copying the stateless allocator does nothing.
+	/// </summary>
+	[System.Runtime.CompilerServices.SpecialName]
+	internal static unsafe std.ch* Allocator_CopyConstruct(std.ch* self, std.ch* other) {
+		return self;
+	}
+}

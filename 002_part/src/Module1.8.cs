@@ -1,0 +1,27 @@
+using System;
+using f;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.CompilerServices;
+
+internal partial class Module1 {
+
+	/// <summary>
+	/// The head node is a sentinel: its nil flag at offset 21 is set, and its left, parent and
+	/// right links all point to itself, which marks an empty tree.
+	/// </summary>
+	internal static unsafe std.bv* Tree_Construct(std.bv* self, std.bw* _Parg, std.ch* _Al) {
+		std.bw temp = *_Parg;
+		std.cg._Node* head = qyf(self);
+
+		*(int*)((System.IntPtr)self + 4) = (int)head;
+		*((sbyte*)((System.IntPtr)head + 21)) = (sbyte)1;
+		*(int*)((System.IntPtr)head + 4) = (int)head;
+		*(int*)head = (int)head;
+		*(int*)((System.IntPtr)head + 8) = (int)head;
+
+		(*((uint*)((System.IntPtr)self + 8))) = (uint)0;
+
+		return self;
+	}
+}

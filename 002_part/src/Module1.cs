@@ -1,0 +1,38 @@
+using f;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.CompilerServices;
+
+internal partial class Module1 {
+
+	/// <summary>
+	/// Entry point and library name are left empty here, so the binding is resolved by the runtime
+	/// from its own metadata rather than from these attributes.
+	/// </summary>
+	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern unsafe char* CrtWcsstr(char* _Str, char* _SubStr);
+
+	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern unsafe uint GetEnvironmentVariableA(sbyte* lpName, sbyte* lpBuffer, uint nSize);
+
+	/// <summary>
+	/// Thin wrapper over the CRT wide-string search; returns a pointer into _Str at the first
+	/// match, or null when _SubStr does not occur.
+	/// </summary>
+	internal static unsafe char* wcsstr(char* _Str, char* _SubStr) {
+		return CrtWcsstr(_Str, _SubStr);
+	}
+
+	/// <summary>
+	/// Forwards to the ANSI variant, so lpName and lpBuffer are single-byte strings and nSize
+	/// counts bytes, not characters.
+	/// </summary>
+	internal static unsafe uint GetEnvironmentVariable(sbyte* lpName, sbyte* lpBuffer, uint nSize) {
+		return GetEnvironmentVariableA(lpName, lpBuffer, nSize);
+	}
+}
