@@ -23,7 +23,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// The language name is copied into szLang, limited to nSize characters.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe uint VerLanguageNameA(uint wLang, sbyte* szLang, uint nSize);
@@ -31,7 +31,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// lplpBuffer points into pBlock, so it is valid only while pBlock is alive.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("version.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe int VerQueryValueA(void* pBlock, sbyte* lpSubBlock, void** lplpBuffer, uint* puLen);
@@ -39,7 +39,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// dwLen must come from GetFileVersionInfoSizeA for the same file.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("version.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe int GetFileVersionInfoA(sbyte* lptstrFilename, uint dwHandle, uint dwLen, void* lpData);
@@ -47,7 +47,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// A return of 0 means the file has no version resource.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("version.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe uint GetFileVersionInfoSizeA(sbyte* lptstrFilename, uint* lpdwHandle);
@@ -55,7 +55,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// A null hModule yields the path of the process's own executable.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe uint GetModuleFileNameA(HINSTANCE__* hModule, sbyte* lpFilename, uint nSize);
