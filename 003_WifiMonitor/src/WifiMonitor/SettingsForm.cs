@@ -580,6 +580,20 @@ namespace WifiMonitor
         }
 
         #endregion
+
+        /// <summary>
+        /// Display Units combo indexes: "Percent" is 0, "dBm" 1.
+        /// </summary>
+        internal class NetworkSetupForm
+        {
+            internal class SettingsObject
+            {
+                internal class DisplayUnits
+                {
+                    internal const int Percent = 0;
+                }
+            }
+        }
     }
     /// <summary>
     /// Each field holds a combo index, not the value it stands for.
