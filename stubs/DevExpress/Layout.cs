@@ -33,8 +33,8 @@ namespace DevExpress.XtraLayout
     public class BaseLayoutItem : Component, ISupportInitialize
     {
         public string CustomizationFormText, Name, Text;
-        public Point Location;
-        public Size Size;
+        public Point Location { get; set; }
+        public Size Size { get; set; }
         public bool TextVisible = true;
         public AppearanceObject AppearanceItemCaption = new AppearanceObject();
         public void BeginInit() { }

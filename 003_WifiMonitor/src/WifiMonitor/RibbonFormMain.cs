@@ -1387,6 +1387,7 @@ namespace WifiMonitor
             barButtonLinkTest.Enabled = false;
             progressBarControlLinkTest.Position = 0;
             progressBarControlLinkTest.Enabled = true;
+            progressBarControlLinkTest.Visible = true;
             progressBarControlLinkTest.Properties.Minimum = 0;
             progressBarControlLinkTest.Properties.Maximum = 5;
             progressBarControlLinkTest.Properties.Step = 1;
@@ -1887,6 +1888,13 @@ namespace WifiMonitor
         private void ribbonStatusBar_Paint(object sender, PaintEventArgs e)
         {
             String msg = linkTestMessage;
+            if (null != msg)
+            {
+                using (Brush brush = new SolidBrush(this.ribbonStatusBar.ForeColor))
+                {
+                    e.Graphics.DrawString(msg, this.ribbonStatusBar.Font, brush, 4, 4);
+                }
+            }
         }
 
         private void RibbonFormMain_FormClosing(object sender, FormClosingEventArgs e)
