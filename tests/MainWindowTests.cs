@@ -273,7 +273,6 @@ namespace Tests
                 Assert.Equal("Signal (%)", Ui.Get<DevExpress.XtraGrid.Columns.GridColumn>(form, "colRssi").Caption);
                 Assert.Equal(10000, Ui.Get<System.Windows.Forms.Timer>(form, "timerPoll").Interval);
                 Assert.Equal("80%", Text(form, "labelSignalValue"));
-                Assert.Equal("1", Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Norvivia\WifiInspector\Settings", "PoolIntervalIndex", null) == null ? null : "1");
                 Assert.Equal("5", Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\Software\Norvivia\WifiInspector\Settings", "PoolIntervalIndex", null));
             }
             finally { form.Close(); }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using sharpwrapi;
 using Xunit;
@@ -57,6 +58,47 @@ namespace Tests
             Assert.Null(netgear.ConnectedNetwork);
             Assert.Equal("Ad Hoc", Networks(netgear)["02:11:22:33:44:55"].NetworkType);
             Assert.Equal("Infrastructure", home.NetworkType);
+        }
+
+        [Fact]
+        public void ChannelsFollowTheBandsAndUnknownVendorsKeepTheAddress()
+        {
+            Machine.Use();
+            Wrapi wrapi = new Wrapi();
+            Assert.Equal(new[] { 1, 13, 14, 36, 149, 0 }, new[] { 2412, 2472, 2484, 5180, 5745, 2400 }.Select(wrapi.FrequencyToChannel));
+            StringBuilder known = new StringBuilder(), unknown = new StringBuilder();
+            Wrapi.VendorDecode("00:21:6A:11:22:33", known);
+            Wrapi.VendorDecode("02:AB:CD:EF:01:02", unknown);
+            Assert.Equal("Intel:11:22:33", known.ToString());
+            Assert.Equal("02:AB:CD:EF:01:02", unknown.ToString());
+        }
+
+        [Fact]
+        public void SortingAndRadarDistancesFollowTheSignal()
+        {
+            Machine.Use(System.IO.File.ReadAllText(Machine.Sample).Replace("CoffeeShop | 00:14:BF:0A:0B:0C | -72", "CoffeeShop | 00:14:BF:0A:0B:0C | -40"));
+            WrapiAdapter adapter = (WrapiAdapter)new Wrapi().GetAdapter(0);
+            IWrapiNetworkList list = adapter.GetNetworks();
+            list.SortBy("RSSI", false);
+            Assert.Equal(-90, list.GetAt(0).RSSI);
+            list.SortBy("RSSI", true);
+            Assert.Equal(-40, list.GetAt(0).RSSI);
+
+            Module1.ComputeNetworkDistances(adapter, 70, list.NetworkCount);
+            Assert.Equal(12f, adapter.networks[0].distance, 3); // stronger than -50 dBm: held at the floor
+            Assert.Equal(58.4f, adapter.networks[list.NetworkCount - 1].distance, 3);
+        }
+
+        [Fact]
+        public void PingAndLookupReportWhatAnswers()
+        {
+            List<string> log = new List<string>();
+            Assert.True(Wrapi.CanPing("127.0.0.1", log.Add, 3000));
+            Assert.False(Wrapi.CanPing("no-such-host.invalid", log.Add, 3000));
+            Assert.Equal(2, log.Count);
+            Assert.StartsWith("Ping 127.0.0.1: Success", log[0]);
+            Assert.Equal("127.0.0.1", Wrapi.LookupAddress("localhost"));
+            Assert.Equal("", Wrapi.LookupAddress("no-such-host.invalid"));
         }
     }
 }

@@ -133,11 +133,11 @@ namespace DevExpress.XtraBars.Ribbon
         {
             Controls.Clear();
             if (selectedPage == null) return;
-            int x = 40;
+            int x = 8;
             foreach (RibbonPageGroup group in selectedPage.Groups)
             {
                 group.Ribbon = this;
-                int y = 28, width = 0;
+                int y = 28, width = 0, start = x;
                 foreach (BarItem item in group.ItemLinks.Items)
                 {
                     item.Ribbon = this;
@@ -146,12 +146,12 @@ namespace DevExpress.XtraBars.Ribbon
                     button.Click += (s, e) => item.PerformClick();
                     Controls.Add(button);
                     y += 26;
-                    if (y > 104) { y = 28; x += 130; }
                     width = Math.Max(width, button.PreferredSize.Width);
+                    if (y > 80) { y = 28; x += width + 4; width = 0; }
                 }
-                Label caption = new Label { Text = group.Text, Location = new Point(x, 120), AutoSize = true };
+                Label caption = new Label { Text = group.Text, Location = new Point(start, 120), AutoSize = true };
                 Controls.Add(caption);
-                x += Math.Max(width, caption.PreferredWidth) + 20;
+                x = Math.Max(x + width, start + caption.PreferredWidth) + 12;
             }
         }
 
@@ -164,7 +164,7 @@ namespace DevExpress.XtraBars.Ribbon
         protected override void OnPaint(PaintEventArgs e)
         {
             if (ApplicationIcon != null) e.Graphics.DrawImage(ApplicationIcon, 4, 4, 28, 28);
-            if (selectedPage != null) e.Graphics.DrawString(selectedPage.Text, Font, Brushes.Navy, 40, 6);
+            if (selectedPage != null) e.Graphics.DrawString(selectedPage.Text, Font, Brushes.Navy, 36, 8);
             base.OnPaint(e);
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -17,17 +16,14 @@ namespace WifiMonitor
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += new ThreadExceptionEventHandler(new ThreadExceptionHandler().Application_ThreadException);
-            // libgdiplus's font cache is not safe to fill from two threads at once: the fonts that
-            // both the splash thread and this one use are loaded here first.
-            foreach (FontStyle style in new FontStyle[] { FontStyle.Regular, FontStyle.Bold })
-            {
-                foreach (float size in new float[] { 7F, 8.25F })
-                {
-                    TextRenderer.MeasureText("Initializing", new Font("Tahoma", size, style));
-                }
-            }
-            TextRenderer.MeasureText("Initializing", Control.DefaultFont);
+            // libgdiplus measures and draws text unsafely from two threads at once, so this thread
+            // goes on once the splash has built and shown its window.
             SplashScreen.ShowSplash("Initializing");
+            while (0 == Application.OpenForms.Count)
+            {
+                Thread.Sleep(10);
+            }
+            Thread.Sleep(500);
             Application.Run(new RibbonFormMain());
         }
     }
