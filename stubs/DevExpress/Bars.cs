@@ -9,7 +9,7 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemVisibility { Always, Never }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -51,8 +51,8 @@ namespace DevExpress.XtraBars.Ribbon
 {
     using DevExpress.XtraEditors.Repository;
 
-    public enum ShowPageHeadersMode { Default, Show, Hide }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum ShowPageHeadersMode { Default, Show }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
 
     public class RibbonForm : XtraEditors.XtraForm
     {

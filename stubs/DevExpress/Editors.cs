@@ -11,8 +11,8 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum Locations { Default, Left, Top, Right, Bottom }
+    public enum DefaultBoolean { Default, True }
+    public enum Locations { Default, Left, Top }
 
     public class AppearanceOptions
     {
@@ -49,12 +49,12 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Data
 {
-    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum ColumnSortOrder { Ascending, Descending }
 }
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Default, Office2003 }
 
     public class UserLookAndFeel
     {
@@ -72,10 +72,10 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Combo, Ellipsis }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, Style3D }
-    public enum PictureSizeMode { Clip, Stretch, Zoom }
+    public enum ButtonPredefines { Combo }
+    public enum TextEditStyles { Standard, DisableTextEditor }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat }
+    public enum PictureSizeMode { Clip, Stretch }
     public enum ProgressViewStyle { Solid, Broken }
 
     public class EditorButton

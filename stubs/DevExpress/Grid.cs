@@ -17,7 +17,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid
 {
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+    public enum ColumnSortMode { Default, Custom }
 
     public class GridControl : Control, ISupportInitialize
     {
@@ -131,7 +131,7 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default, ShowForFocusedRow }
 
     public class BaseView : Component, ISupportInitialize
     {

@@ -12,12 +12,7 @@ namespace NETCONLib
     public enum tagNETCON_STATUS
     {
         NCS_DISCONNECTED = 0,
-        NCS_CONNECTING = 1,
         NCS_CONNECTED = 2,
-        NCS_DISCONNECTING = 3,
-        NCS_HARDWARE_NOT_PRESENT = 4,
-        NCS_HARDWARE_DISABLED = 5,
-        NCS_HARDWARE_MALFUNCTION = 6,
         NCS_MEDIA_DISCONNECTED = 7
     }
 
