@@ -80,7 +80,12 @@ namespace Tests
             };
             timer.Start();
             typeof(RibbonFormMain).Assembly.EntryPoint.Invoke(null, null);
-            Assert.NotNull(typeof(SplashScreen).GetField("splash", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
+            const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            Form splash = (Form)typeof(SplashScreen).GetField("splash", Static).GetValue(null);
+            // One splash a process: the windows the other tests open have none.
+            typeof(SplashScreen).GetField("splash", Static).SetValue(null, null);
+            typeof(SplashScreen).GetField("splashScreenThread", Static).SetValue(null, null);
+            Assert.False(splash.Visible);
             Assert.Equal(9, rows);
         }
 

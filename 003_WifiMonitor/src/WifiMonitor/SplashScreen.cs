@@ -181,8 +181,8 @@ namespace WifiMonitor
         // --------------------------------------------------------------------
         public static void showSplashMessage(string msg)
         {
-            // Does nothing until DoSplash has created the form, and its window, on the splash thread.
-            if (splash != null && splash.IsHandleCreated)
+            // Does nothing until DoSplash has created the form on the splash thread.
+            if (splash != null)
             {
                 splash.showMessage(msg);
             }
