@@ -133,7 +133,6 @@ namespace Tests
             try
             {
                 GridView view = View(form);
-                GridControl grid = Ui.Get<GridControl>(form, "gridControlNetworks");
                 Point header = Ui.Cell(view, 0, "Channel");
                 for (int click = 0; click < 2; click++)
                 {
