@@ -66,8 +66,7 @@ namespace Tests
         [Fact]
         public void StartShowsTheSplashThenTheMainWindowWithTheNetworks()
         {
-            Machine.Use();
-            typeof(NetworkItems).GetField("_builder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Ui.UseMachine();
             int rows = -1;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>

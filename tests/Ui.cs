@@ -16,14 +16,20 @@ namespace Tests
 
         public static RibbonFormMain Open(string machineText = null, bool keepLayout = false)
         {
-            Machine.Use(machineText);
+            UseMachine(machineText);
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Norvivia\WifiInspector", false);
             if (!keepLayout) System.IO.File.Delete(LastLayout);
-            typeof(NetworkItems).GetField("_builder", All).SetValue(null, null);
             RibbonFormMain form = new RibbonFormMain();
             form.Show();
             Pump(300);
             return form;
+        }
+
+        /// <summary>Points the stand-ins at a fresh machine file and drops the shared wrapper built on the last one.</summary>
+        public static void UseMachine(string machineText = null)
+        {
+            Machine.Use(machineText);
+            typeof(NetworkItems).GetField("_builder", All).SetValue(null, null);
         }
 
         public static string LastLayout = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layouts", "last_layout.xml");

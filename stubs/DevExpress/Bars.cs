@@ -29,10 +29,11 @@ namespace DevExpress.XtraBars
         public string Name;
         public event ItemClickEventHandler ItemClick;
 
-        public string Caption { get { return caption; } set { caption = value; Changed(); } }
-        public bool Enabled { get { return enabled; } set { enabled = value; Changed(); } }
-        public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; Changed(); } }
+        public string Caption { get { return caption; } set { if (caption != value) { caption = value; Changed(); } } }
+        public bool Enabled { get { return enabled; } set { if (enabled != value) { enabled = value; Changed(); } } }
+        public BarItemVisibility Visibility { get { return visibility; } set { if (visibility != value) { visibility = value; Changed(); } } }
 
+        /// <summary>Called only when a shown value really changes, so a poll that sets the same values rebuilds nothing.</summary>
         void Changed()
         {
             if (Ribbon != null) Ribbon.Rebuild();
