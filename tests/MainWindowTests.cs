@@ -194,6 +194,23 @@ namespace Tests
         }
 
         [Fact]
+        public void StartWithNoAdapterSaysSoInTheGroupPanelAndShowsNA()
+        {
+            RibbonFormMain form = Ui.Open("# no adapters\n");
+            try
+            {
+                Assert.True(Has(Draw(Ui.Get<GridControl>(form, "gridControlNetworks")), Color.Red));
+                Assert.Equal(RibbonFormMain.NotAvaillable, Text(form, "labelSSIDValue"));
+                Assert.DoesNotContain(Ui.Get<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItemExitLocate"), Ui.Get<DevExpress.XtraBars.Ribbon.RibbonPageGroup>(form, "ribbonPageGroupSetup").ItemLinks.Items);
+                int adapters = -1;
+                Ui.Answer("Ok", dialog => adapters = ((SettingsForm)dialog).comboBoxEditAdapter.Properties.Items.Count);
+                Ui.Click(form, "barButtonSettings_ItemClick");
+                Assert.Equal(0, adapters);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void RadarDrawsTheAdaptersNetworksAndTheBeamAndItsButtonShrinksToTheRadarLayout()
         {
             RibbonFormMain form = Ui.Open();

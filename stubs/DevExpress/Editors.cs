@@ -202,6 +202,13 @@ namespace DevExpress.XtraEditors
             get { return SelectedItem ?? editValue; }
             set { editValue = value; if (Items.Contains(value)) SelectedItem = value; }
         }
+
+        /// <summary>An index the items don't hold leaves no selection.</summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { base.SelectedIndex = value >= 0 && value < Items.Count ? value : -1; }
+        }
     }
 
     /// <summary>A surface its Paint handler draws on.</summary>
