@@ -168,9 +168,19 @@ namespace Tests
             finally { form.Close(); }
         }
 
+        /// <summary>Pumps until the label shows this text, for at most 15 seconds; returns what it shows.</summary>
+        static string Awaited(RibbonFormMain form, string label, string text)
+        {
+            for (int i = 0; i < 150 && Text(form, label) != text; i++) Ui.Pump(100);
+            return Text(form, label);
+        }
+
         [Fact]
         public void ConnectionPanelShowsTheConnectedNetworkOrNA()
         {
+            // The what's-my-address stand-in, reached as the proxy as http_proxy makes it at a start.
+            new Thread(() => System.Reflection.Assembly.Load("WhatIsMyIp").EntryPoint.Invoke(null, new object[] { new[] { "18321" } })) { IsBackground = true }.Start();
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", 18321);
             RibbonFormMain form = Ui.Open();
             try
             {
@@ -181,14 +191,14 @@ namespace Tests
                 Assert.Equal("802.11g", Text(form, "labelNetworkModeValue"));
                 Assert.Equal("00:21:6A:11:22:33", Text(form, "labelMacAddressValue"));
                 Assert.Equal("127.0.0.1", Text(form, "labelDNSValue"));
-            }
-            finally { form.Close(); }
+                Assert.Equal("127.0.0.1", Awaited(form, "labelWhatIsMyIPValue", "127.0.0.1"));
 
-            form = Ui.Open(File.ReadAllText(Machine.Sample).Replace("connected = 00:1A:70:01:02:03", "connected ="));
-            try
-            {
+                File.WriteAllText(Environment.GetEnvironmentVariable("WIFI_INSPECTOR_MACHINE"), File.ReadAllText(Machine.Sample).Replace("connected = 00:1A:70:01:02:03", "connected ="));
+                Ui.Click(form, "barButtonRefreshNow_ItemClick");
+                Ui.Pump();
                 Assert.Equal(RibbonFormMain.NotAvaillable, Text(form, "labelSSIDValue"));
                 Assert.Equal(RibbonFormMain.NotAvaillable, Text(form, "labelIPValue"));
+                Assert.Equal(RibbonFormMain.NotAvaillable, Awaited(form, "labelWhatIsMyIPValue", RibbonFormMain.NotAvaillable));
             }
             finally { form.Close(); }
         }
