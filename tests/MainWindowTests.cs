@@ -178,7 +178,7 @@ namespace Tests
         [Fact]
         public void ConnectionPanelShowsTheConnectedNetworkOrNA()
         {
-            // The what's-my-address stand-in, reached as the proxy as http_proxy makes it at a start.
+            // The what's-my-address stand-in, set as the proxy here as http_proxy sets it when the program starts.
             new Thread(() => System.Reflection.Assembly.Load("WhatIsMyIp").EntryPoint.Invoke(null, new object[] { new[] { "18321" } })) { IsBackground = true }.Start();
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", 18321);
             RibbonFormMain form = Ui.Open();
