@@ -66,11 +66,24 @@ namespace Tests
             Machine.Use();
             Wrapi wrapi = new Wrapi();
             Assert.Equal(new[] { 1, 13, 14, 36, 149, 0 }, new[] { 2412, 2472, 2484, 5180, 5745, 2400 }.Select(wrapi.FrequencyToChannel));
-            StringBuilder known = new StringBuilder(), unknown = new StringBuilder();
+            StringBuilder known = new StringBuilder(), unknown = new StringBuilder(), firstByteSet = new StringBuilder();
             Wrapi.VendorDecode("00:21:6A:11:22:33", known);
             Wrapi.VendorDecode("02:AB:CD:EF:01:02", unknown);
+            Wrapi.VendorDecode("08:01:6A:11:22:33", firstByteSet); // not Intel's 00:21:6A
             Assert.Equal("Intel:11:22:33", known.ToString());
             Assert.Equal("02:AB:CD:EF:01:02", unknown.ToString());
+            Assert.Equal("08:01:6A:11:22:33", firstByteSet.ToString());
+        }
+
+        [Fact]
+        public unsafe void FileVersionInfoSelectsOnlyTheTranslationsItHolds()
+        {
+            f.CFileVersionInfo info = new f.CFileVersionInfo();
+            *(int*)(info.data + 72) = 1; // loaded
+            *(int*)(info.data + 68) = 2; // two translations
+            Assert.Equal(1, Module1.SetCurrentTranslation(&info, 1));
+            Assert.Equal(0, Module1.SetCurrentTranslation(&info, 2));
+            Assert.Equal(1u, Module1.GetCurrentTranslation(&info));
         }
 
         [Fact]

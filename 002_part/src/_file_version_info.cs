@@ -32,9 +32,9 @@ internal partial class Module1 {
 		if (*(int*)((System.IntPtr)self + 64) == (int)nIndex) {
 			return 1;
 		}
-		// An index above the count kept at offset 68 is ignored, leaving the current selection in
-		// place, so the result then reports 0.
-		if (nIndex <= (uint)(*(int*)((System.IntPtr)self + 68))) {
+		// An index at or above the count kept at offset 68 is ignored, leaving the current selection
+		// in place, so the result then reports 0.
+		if (nIndex < (uint)(*(int*)((System.IntPtr)self + 68))) {
 			*(int*)((System.IntPtr)self + 64) = (int)nIndex;
 		}
 		return (*(int*)((System.IntPtr)self + 64) == (int)nIndex ? 1 : 0);
