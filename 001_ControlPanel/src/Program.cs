@@ -16,7 +16,7 @@ namespace ControlPanel
         [STAThread]
         static void Main()
         {
-            MessageBox.Show("Here ", "Info");
+            System.Diagnostics.Debug.WriteLine("Here ");
             string[] arguments = Environment.GetCommandLineArgs();
             if (arguments.Length > 1)
                 ShowNetworkConnectionDialog(arguments[1]);
