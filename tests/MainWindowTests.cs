@@ -89,6 +89,33 @@ namespace Tests
         }
 
         [Fact]
+        public void SplashDropsMessagesBeforeItsWindowAndClosesBeforeItIsBuilt()
+        {
+            const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            System.Reflection.FieldInfo splash = typeof(SplashScreen).GetField("splash", Static), thread = typeof(SplashScreen).GetField("splashScreenThread", Static);
+            try
+            {
+                // Built, but ShowDialog has not made its window yet.
+                splash.SetValue(null, Activator.CreateInstance(typeof(SplashScreen), true));
+                SplashScreen.showSplashMessage("Loading components ...");
+
+                // Started, but it has not built the form yet.
+                splash.SetValue(null, null);
+                Thread shown = new Thread(() => { Thread.Sleep(300); typeof(SplashScreen).GetMethod("DoSplash", Static).Invoke(null, new object[] { "Initializing" }); }) { IsBackground = true };
+                thread.SetValue(null, shown);
+                shown.Start();
+                SplashScreen.CloseSplash();
+                Assert.True(shown.Join(5000));
+                Assert.False(((Form)splash.GetValue(null)).Visible);
+            }
+            finally
+            {
+                splash.SetValue(null, null);
+                thread.SetValue(null, null);
+            }
+        }
+
+        [Fact]
         public void UnhandledErrorsAreShownAndLogged()
         {
             string log = Path.Combine(Path.GetTempPath(), "inspector-exceptionlog.txt");
@@ -164,6 +191,7 @@ namespace Tests
                 File.WriteAllLines(file, File.ReadAllLines(file).Where(l => !l.Contains("Mystery")).ToArray());
                 Ui.Click(form, "barButtonRefreshNow_ItemClick");
                 Assert.Equal(8, Items(form).Items.Count);
+                Assert.Equal(2, Items(form).Adapters.Count);
             }
             finally { form.Close(); }
         }
@@ -238,6 +266,29 @@ namespace Tests
                 Assert.Equal("Radar - Intel(R) WiFi Link 5300 AGN - 13.0.0.107", Ui.Get<LayoutControlGroup>(form, "layoutControlGroupRadar").Text);
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void ShrinkDrawsOnTheTargetsParentAndEndsForAShortTickOnASmallControl()
+        {
+            Form form = new Form { ClientSize = new Size(100, 100), BackColor = Color.Red };
+            Panel target = new Panel { Bounds = new Rectangle(10, 10, 8, 8), BackColor = Color.Blue };
+            form.Controls.Add(target);
+            form.Show();
+            Ui.Pump();
+            bool done = false;
+            ControlEffects.ShrinkEffect effect = new ControlEffects.ShrinkEffect { TargetControl = target, EfectTickTimeoutMs = 30 };
+            effect.CompleteAction += e => done = true;
+            try
+            {
+                effect.PerformAction();
+                Assert.False(target.Visible);
+                Assert.True(Has(Draw(form), Color.Blue)); // the snapshot, drawn on the parent
+                for (int tick = 0; tick < 20 && !done; tick++)
+                    Ui.Call(effect, "timer_Tick", null, null);
+                Assert.True(done);
+            }
+            finally { effect.Dispose(); form.Close(); }
         }
 
         [Fact]
@@ -332,7 +383,8 @@ namespace Tests
         [Fact]
         public void ExportWritesEveryNetworkOfEveryAdapter()
         {
-            RibbonFormMain form = Ui.Open();
+            // CoffeeShop's SSID becomes Coffee,"S": a comma and quotes, in its name and in its SSID element.
+            RibbonFormMain form = Ui.Open(File.ReadAllText(Machine.Sample).Replace("CoffeeShop |", "Coffee,\"S\" |").Replace("436F6666656553686F70", "436F666665652C225322"));
             try
             {
                 MemoryStream csv = new MemoryStream();
@@ -343,6 +395,7 @@ namespace Tests
                 Assert.Contains("True,HomeNet,-60,802.11g,AES,WPA2-PSK,Cisco-Linksys,00:1A:70:01:02:03,6,2437,Infrastructure,Intel(R) WiFi Link 5300 AGN", lines);
                 Assert.Contains("False,FastLane,-60,802.11n,AES,WPA2-PSK,Netgear,00:1F:33:7A:8B:9C,36 / 40,5180,Infrastructure,Intel(R) WiFi Link 5300 AGN", lines);
                 Assert.Contains(lines, l => l.StartsWith("False,LanParty,-66,802.11b,WEP,Open,Unknown,02:11:22:33:44:55,1,2412,Ad Hoc,NETGEAR"));
+                Assert.Contains("False,\"Coffee,\"\"S\"\"\",-72,802.11g,None,Open,Cisco-Linksys,00:14:BF:0A:0B:0C,1,2412,Infrastructure,Intel(R) WiFi Link 5300 AGN", lines);
                 Assert.Equal(1 + 7 + 1 + 2 + 1 + 1, lines.Length);
             }
             finally { form.Close(); }

@@ -56,6 +56,15 @@ namespace ControlEffects
                 timer.Stop();
                 timer.Dispose();
                 timer = null;
+                if (snapshootImage != null)
+                {
+                    snapshootImage.Dispose();
+                    snapshootImage = null;
+                }
+                if (sideControl != null)
+                {
+                    sideControl.Paint -= new PaintEventHandler(sideControl_Paint);
+                }
             }
         }
         public ShrinkCornerType Corner
@@ -98,7 +107,7 @@ namespace ControlEffects
             }
             set
             {
-                // Paint is hooked only through this setter, so the snapshot is drawn only after
+                // Paint is hooked only through this setter; Close assigns the default when no
                 // SideControl has been assigned.
                 if (sideControl != null)
                 {
@@ -163,6 +172,10 @@ namespace ControlEffects
 
         private void Close()
         {
+            if (sideControl == null)
+            {
+                SideControl = targetControl.Parent;
+            }
             Graphics parentG = SideControl.CreateGraphics();
 
             if (snapshootImage != null)
@@ -175,9 +188,9 @@ namespace ControlEffects
             snapshootImage = new Bitmap(lastw, lasth, parentG);
 
             // Each animation takes about ten steps, so a 200 pixel width shrinks by 20 pixels per
-            // tick.
-            dx = lastw / 10;
-            dy = lasth / 10;
+            // tick; a side under 10 pixels moves by 1.
+            dx = Math.Max(1, lastw / 10);
+            dy = Math.Max(1, lasth / 10);
 
 
             Graphics g2 = Graphics.FromImage(snapshootImage);
@@ -197,7 +210,7 @@ namespace ControlEffects
 
             targetControl.Visible = false;
             opening = false;
-            timer.Interval = 111;
+            timer.Interval = EfectTickTimeoutMs;
             timer.Start();
         }
 
@@ -238,8 +251,8 @@ namespace ControlEffects
                 lastw = 0;
                 finished = true;
             }
-            // Each tick shortens the interval by 10 ms so the effect speeds up.
-            timer.Interval -= 10;
+            // Each tick shortens the interval by 10 ms, down to 1 ms, so the effect speeds up.
+            timer.Interval = Math.Max(1, timer.Interval - 10);
             SideControl.Invalidate();
             if (this.CompleteAction != null && finished)
             {
@@ -276,7 +289,7 @@ namespace ControlEffects
                 snapshootImage = null;
                 finished = true;
             }
-            timer.Interval -= 10;
+            timer.Interval = Math.Max(1, timer.Interval - 10);
             SideControl.Invalidate();
             if (this.CompleteAction != null && finished)
             {

@@ -48,8 +48,8 @@ namespace ControlPanel
         }
 
         /// <summary>
-        /// Same toggle through the folder's context-menu verbs. Here only NCS_CONNECTED counts as
-        /// enabled, so a media-disconnected adapter is offered enable, not disable.
+        /// Same toggle through the folder's context-menu verbs, with the same statuses counted as
+        /// enabled.
         /// </summary>
         public static void toggleEnableStateVerb(string adapter_description)
         {
@@ -61,7 +61,8 @@ namespace ControlPanel
                 return;
             }
 
-            if (ncd.props.Status != tagNETCON_STATUS.NCS_CONNECTED)
+            if (ncd.props.Status != tagNETCON_STATUS.NCS_CONNECTED &&
+                ncd.props.Status != tagNETCON_STATUS.NCS_MEDIA_DISCONNECTED)
             {
                 if (DialogResult.Yes == MessageBox.Show("You are about to enable \n" + adapter_description + "\nIs this Ok?", "Info", MessageBoxButtons.YesNo))
                 {

@@ -106,10 +106,22 @@ namespace WifiMonitor
                         }
                     }
 
-                    writer.WriteLine("" + ni.Connected + sep + ni.Ssid + sep + ni.Rssi + sep + ni.NetworkMode + sep + ni.DefaultEncryption + sep + ni.DefaultAuth + sep + ni.VendorBssid + sep + ni.Bssid + sep + fullchan + sep + ni.Frequency + sep + ni.NetworkType + sep + adapterNameStr);
+                    writer.WriteLine("" + ni.Connected + sep + csvField(ni.Ssid) + sep + ni.Rssi + sep + csvField(ni.NetworkMode) + sep + csvField(ni.DefaultEncryption) + sep + csvField(ni.DefaultAuth) + sep + csvField(ni.VendorBssid) + sep + csvField(ni.Bssid) + sep + csvField(fullchan) + sep + ni.Frequency + sep + csvField(ni.NetworkType) + sep + csvField(adapterNameStr));
                 }
                 writer.WriteLine("");
             }
+        }
+
+        /// <summary>
+        /// A field that holds the separator, a quote or a line break is quoted, its quotes doubled.
+        /// </summary>
+        private static string csvField(string field)
+        {
+            if (field != null && field.IndexOfAny(new char[] { sep[0], '"', '\r', '\n' }) >= 0)
+            {
+                return "\"" + field.Replace("\"", "\"\"") + "\"";
+            }
+            return field;
         }
         /// <summary>
         /// Static initializers run before any static method, so csvExport sees this value even
@@ -155,7 +167,7 @@ namespace WifiMonitor
 
         /// <summary>
         /// Creates the shared wrapper lazily. If construction throws, the exception is logged and
-        /// null is returned, and the next call tries again.
+        /// thrown on to the caller, and the next call tries again.
         /// </summary>
         public static Wrapi getBuilder()
         {
@@ -169,6 +181,7 @@ namespace WifiMonitor
             catch (Exception e)
             {
                 LogLine("Exception loading sharpwrapi: " + e.ToString());
+                throw;
             }
             return _builder;
         }
@@ -397,12 +410,12 @@ namespace WifiMonitor
 
             RssiSnapshot snapshot = null;
 
-            // At MaxHistory snapshots the oldest one is recycled as the new snapshot, so the
-            // history never grows past that count.
+            // At MaxHistory snapshots the oldest one is recycled as the new snapshot, and any others
+            // over that count are dropped, so the history never grows past it.
             if (rssiHistory.Count >= MaxHistory)
             {
                 snapshot = rssiHistory[0];
-                rssiHistory.RemoveAt(0);
+                rssiHistory.RemoveRange(0, rssiHistory.Count - MaxHistory + 1);
                 snapshot.RssiValues.Clear();
                 snapshot.Time = tick - 1;
             }
@@ -413,6 +426,7 @@ namespace WifiMonitor
 
             int numAdapters = getBuilder().GetNumWireless();
 
+            adapters.Clear();
             uniqueSSID.Clear();
             uniqueBSSID.Clear();
 

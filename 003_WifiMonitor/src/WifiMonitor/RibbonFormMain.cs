@@ -347,6 +347,7 @@ namespace WifiMonitor
             this.colRssi.Caption = (this.settingsForm.getDisplayUnitsType() == SettingsForm.NetworkSetupForm.SettingsObject.DisplayUnits.Percent ? "Signal (%)" : "Signal (dBm)");
 
             doSetupConnectionsTitle();
+            this.layoutControl1.LayoutUpgrade -= new DevExpress.Utils.LayoutUpgadeEventHandler(doSetupConnectionsTitle);
             this.layoutControl1.LayoutUpgrade += new DevExpress.Utils.LayoutUpgadeEventHandler(doSetupConnectionsTitle);
         }
 
@@ -1597,6 +1598,7 @@ namespace WifiMonitor
 
             if (this.connectToolStripMenuItem.Text.StartsWith("Disconnect"))
             {
+                this.timerPoll.Enabled = true;
                 this.doPoolRefresh();
                 return;
             }

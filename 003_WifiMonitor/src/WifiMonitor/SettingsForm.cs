@@ -111,6 +111,7 @@ namespace WifiMonitor
             comboBoxEditLocateSound.SelectedIndex = settingsData.locateSound;
             comboBoxEditRadarType.SelectedIndex = settingsData.sweepType;
             comboBoxEditRssiMethod.SelectedIndex = settingsData.rssiMethod;
+            comboBoxEditRssiMethod_SelectedIndexChanged(comboBoxEditRssiMethod, EventArgs.Empty);
             comboBoxEditPoolingInterval.SelectedIndex = settingsData.poolIntervalIndex;
         }
         private void reloadAdapterItems() {

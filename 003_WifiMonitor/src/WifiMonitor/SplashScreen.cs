@@ -161,6 +161,16 @@ namespace WifiMonitor
                 return;
             }
 
+            // The thread may not have built the form yet: wait for it, unless the thread has ended.
+            while (splash == null && splashScreenThread.IsAlive)
+            {
+                Thread.Sleep(10);
+            }
+            if (splash == null)
+            {
+                return;
+            }
+
             // Close the splash screen by setting the flag that the timer is checking for.
             splash.StopSplashThread = true;
 
@@ -181,8 +191,8 @@ namespace WifiMonitor
         // --------------------------------------------------------------------
         public static void showSplashMessage(string msg)
         {
-            // Does nothing until DoSplash has created the form on the splash thread.
-            if (splash != null)
+            // Does nothing until the splash thread has created the form and its window.
+            if (splash != null && splash.IsHandleCreated)
             {
                 splash.showMessage(msg);
             }
