@@ -78,7 +78,7 @@ namespace Tests
         [Fact]
         public unsafe void FileVersionInfoSelectsOnlyTheTranslationsItHolds()
         {
-            f.CFileVersionInfo info = new f.CFileVersionInfo();
+            Native.CFileVersionInfo info = new Native.CFileVersionInfo();
             *(int*)(info.data + 72) = 1; // loaded
             *(int*)(info.data + 68) = 2; // two translations
             Assert.Equal(1, Module1.SetCurrentTranslation(&info, 1));

@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;

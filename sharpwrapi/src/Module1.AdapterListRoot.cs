@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
@@ -10,13 +10,13 @@ internal partial class Module1 {
 	/// <summary>
 	/// Slot at self holds a GCHandle as a 32-bit int, so this layout assumes 32-bit pointers.
 	/// </summary>
-	internal static unsafe sharpwrapi.WrapiAdapterList AdapterListRoot_Get(dt* self) {
+	internal static unsafe sharpwrapi.WrapiAdapterList AdapterListRoot_Get(AdapterListRoot* self) {
 		return
 			(sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe dt* AdapterListRoot_Assign(dt* self, sharpwrapi.WrapiAdapterList t) {
+	internal static unsafe AdapterListRoot* AdapterListRoot_Assign(AdapterListRoot* self, sharpwrapi.WrapiAdapterList t) {
 		// Retargets the existing handle instead of allocating a new one; the handle must have been
 		// created by AdapterListRoot_Construct.
 		GCHandle handle = (GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self));
@@ -26,7 +26,7 @@ internal partial class Module1 {
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe dt* AdapterListRoot_Construct(dt* self) {
+	internal static unsafe AdapterListRoot* AdapterListRoot_Construct(AdapterListRoot* self) {
 		// Allocates an empty normal handle so the list can be attached later through Assign.
 		System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(null);
 
@@ -38,7 +38,7 @@ internal partial class Module1 {
 	/// Frees the handle and zeroes the slot; calling Get after this is invalid.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void AdapterListRoot_Destroy(dt* self) {
+	internal static unsafe void AdapterListRoot_Destroy(AdapterListRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
 		*(int*)self = (int)0;
 	}

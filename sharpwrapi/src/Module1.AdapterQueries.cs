@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
@@ -67,7 +67,7 @@ internal partial class Module1 {
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe uint WWlanApi_GetCurrentMacAddress(_GUID* pInterfaceGuid, e.ee* pAddress);
+	public static extern unsafe uint WWlanApi_GetCurrentMacAddress(_GUID* pInterfaceGuid, DOT11_MAC_ADDRESS* pAddress);
 
 	/// <summary>
 	/// Halving quality and subtracting 100 maps 0-100 onto -100 to -50 dBm: 60 gives -70. The

@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
@@ -8,7 +8,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// The allocator holds no state, so construction does nothing.
 	/// </summary>
-	internal static unsafe std.ch* Allocator_Construct(std.ch* self) {
+	internal static unsafe std.allocator* Allocator_Construct(std.allocator* self) {
 		return self;
 	}
 }

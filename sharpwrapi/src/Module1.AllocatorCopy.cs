@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
@@ -9,7 +9,7 @@ internal partial class Module1 {
 	/// Copying the stateless allocator does nothing.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	internal static unsafe std.ch* Allocator_CopyConstruct(std.ch* self, std.ch* other) {
+	internal static unsafe std.allocator* Allocator_CopyConstruct(std.allocator* self, std.allocator* other) {
 		return self;
 	}
 }

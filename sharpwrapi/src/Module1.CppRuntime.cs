@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
@@ -14,7 +14,7 @@ internal partial class Module1 {
 	[DllImport("msvcp90.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.cc* String_CopyConstruct(std.cc* self, std.cc* other);
+	public static extern unsafe std.basic_string* String_CopyConstruct(std.basic_string* self, std.basic_string* other);
 
 	/// <summary>
 	/// Destroy runs the destructor only; the storage itself is not freed.
@@ -22,7 +22,7 @@ internal partial class Module1 {
 	[DllImport("msvcp90.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void String_Destroy(std.cc* self);
+	public static extern unsafe void String_Destroy(std.basic_string* self);
 
 	/// <summary>
 	/// The returned pointer stays valid only while the string is alive and unchanged.
@@ -30,12 +30,12 @@ internal partial class Module1 {
 	[DllImport("msvcp90.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe sbyte* String_CStr(std.cc* self);
+	public static extern unsafe sbyte* String_CStr(std.basic_string* self);
 
 	[DllImport("msvcp90.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.cn* StdError_CopyConstruct(std.cn* self, std.cn* other);
+	public static extern unsafe std.length_error* StdError_CopyConstruct(std.length_error* self, std.length_error* other);
 
 	/// <summary>
 	/// Builds the string from a null-terminated single-byte text.
@@ -43,7 +43,7 @@ internal partial class Module1 {
 	[DllImport("msvcp90.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.cc* String_Construct(std.cc* self, sbyte* text);
+	public static extern unsafe std.basic_string* String_Construct(std.basic_string* self, sbyte* text);
 
 	/// <summary>
 	/// The returned text belongs to the exception object.
@@ -122,6 +122,6 @@ internal partial class Module1 {
 	/// The message string lives at offset 12 of the exception object.
 	/// </summary>
 	internal static unsafe sbyte* LogicError_What(std.logic_error* self) {
-		return String_CStr((std.cc*)((System.IntPtr)self + 12));
+		return String_CStr((std.basic_string*)((System.IntPtr)self + 12));
 	}
 }

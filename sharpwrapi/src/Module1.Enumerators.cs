@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Text;
 
 internal partial class Module1 {

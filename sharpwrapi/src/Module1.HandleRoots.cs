@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
@@ -11,7 +11,7 @@ internal partial class Module1 {
 	/// Network root handle starts empty and is filled through Assign.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe dw* NetworkRoot_Construct(dw* self) {
+	internal static unsafe NetworkRoot* NetworkRoot_Construct(NetworkRoot* self) {
 		System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(null);
 
 		*(int*)self = (int)handle.ToPointer();
@@ -22,24 +22,24 @@ internal partial class Module1 {
 	/// Frees the handle and zeroes the slot, so the root must not be used afterwards.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void NetworkRoot_Destroy(dw* self) {
+	internal static unsafe void NetworkRoot_Destroy(NetworkRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
 		*(int*)self = (int)0;
 	}
 
-	internal static unsafe sharpwrapi.WrapiNetwork NetworkRoot_Get(dw* self) {
+	internal static unsafe sharpwrapi.WrapiNetwork NetworkRoot_Get(NetworkRoot* self) {
 		return (sharpwrapi.WrapiNetwork)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe dw* NetworkRoot_Assign(dw* self, sharpwrapi.WrapiNetwork t) {
+	internal static unsafe NetworkRoot* NetworkRoot_Assign(NetworkRoot* self, sharpwrapi.WrapiNetwork t) {
 		GCHandle handle = (GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self));
 		handle.Target = t;
 
 		return self;
 	}
 
-	internal static unsafe sharpwrapi.WrapiNetwork NetworkRoot_Deref(dw* self) {
+	internal static unsafe sharpwrapi.WrapiNetwork NetworkRoot_Deref(NetworkRoot* self) {
 		return (sharpwrapi.WrapiNetwork)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
@@ -47,7 +47,7 @@ internal partial class Module1 {
 	/// Unlike the other roots, the log handler is pinned into the handle at construction, keeping
 	/// the delegate reachable while native code holds the slot.
 	/// </summary>
-	internal static unsafe dz* LogHandlerRoot_Construct(dz* self, sharpwrapi.LogHandler t) {
+	internal static unsafe LogHandlerRoot* LogHandlerRoot_Construct(LogHandlerRoot* self, sharpwrapi.LogHandler t) {
 		System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(t);
 
 		*(int*)self = (int)handle.ToPointer();
@@ -55,12 +55,12 @@ internal partial class Module1 {
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void LogHandlerRoot_Destroy(dz* self) {
+	internal static unsafe void LogHandlerRoot_Destroy(LogHandlerRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
 		*(int*)self = (int)0;
 	}
 
-	internal static unsafe sharpwrapi.LogHandler LogHandlerRoot_Get(dz* self) {
+	internal static unsafe sharpwrapi.LogHandler LogHandlerRoot_Get(LogHandlerRoot* self) {
 		return (sharpwrapi.LogHandler)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
@@ -98,7 +98,7 @@ internal partial class Module1 {
 	/// The builder root starts with a null target, like the list roots.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe du* StringBuilderRoot_Construct(du* self) {
+	internal static unsafe StringBuilderRoot* StringBuilderRoot_Construct(StringBuilderRoot* self) {
 		System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(null);
 
 		*(int*)self = (int)handle.ToPointer();
@@ -106,7 +106,7 @@ internal partial class Module1 {
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void StringBuilderRoot_Destroy(du* self) {
+	internal static unsafe void StringBuilderRoot_Destroy(StringBuilderRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
 		*(int*)self = (int)0;
 	}
@@ -115,21 +115,21 @@ internal partial class Module1 {
 	/// The handle must already exist; only its target changes.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe du* StringBuilderRoot_Assign(du* self, System.Text.StringBuilder t) {
+	internal static unsafe StringBuilderRoot* StringBuilderRoot_Assign(StringBuilderRoot* self, System.Text.StringBuilder t) {
 		GCHandle handle = (GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self));
 		handle.Target = t;
 
 		return self;
 	}
 
-	internal static unsafe System.Text.StringBuilder StringBuilderRoot_Get(du* self) {
+	internal static unsafe System.Text.StringBuilder StringBuilderRoot_Get(StringBuilderRoot* self) {
 		return (System.Text.StringBuilder)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
 	/// <summary>
 	/// Reads a string from a handle slot laid out like the other roots.
 	/// </summary>
-	internal static unsafe string StringRoot_Get(k* self) {
+	internal static unsafe string StringRoot_Get(StringRoot* self) {
 		return (string)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 }

@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
@@ -11,11 +11,11 @@ internal partial class Module1 {
 	/// Get and Deref behave the same: both read the WrapiNetworkList target of the handle stored at
 	/// self.
 	/// </summary>
-	internal static unsafe sharpwrapi.WrapiNetworkList NetworkListRoot_Get(dv* self) {
+	internal static unsafe sharpwrapi.WrapiNetworkList NetworkListRoot_Get(NetworkListRoot* self) {
 		return (sharpwrapi.WrapiNetworkList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
-	internal static unsafe sharpwrapi.WrapiNetworkList NetworkListRoot_Deref(dv* self) {
+	internal static unsafe sharpwrapi.WrapiNetworkList NetworkListRoot_Deref(NetworkListRoot* self) {
 		return (sharpwrapi.WrapiNetworkList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Target;
 	}
 
@@ -23,7 +23,7 @@ internal partial class Module1 {
 	/// The handle must already exist; Assign only replaces its target.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe dv* NetworkListRoot_Assign(dv* self, sharpwrapi.WrapiNetworkList t) {
+	internal static unsafe NetworkListRoot* NetworkListRoot_Assign(NetworkListRoot* self, sharpwrapi.WrapiNetworkList t) {
 		GCHandle handle = (GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self));
 		handle.Target = t;
 
@@ -34,7 +34,7 @@ internal partial class Module1 {
 	/// Creates the handle with a null target; the list is attached later through Assign.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe dv* NetworkListRoot_Construct(dv* self) {
+	internal static unsafe NetworkListRoot* NetworkListRoot_Construct(NetworkListRoot* self) {
 		System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(null);
 
 		*(int*)self = (int)handle.ToPointer();
@@ -45,7 +45,7 @@ internal partial class Module1 {
 	/// After Free, the slot is zeroed so a stale handle value is not reused.
 	/// </summary>
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void NetworkListRoot_Destroy(dv* self) {
+	internal static unsafe void NetworkListRoot_Destroy(NetworkListRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
 		*(int*)self = (int)0;
 	}

@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
@@ -10,9 +10,9 @@ internal partial class Module1 {
 	/// The head node is a sentinel: its nil flag at offset 21 is set, and its left, parent and
 	/// right links all point to itself, which marks an empty tree.
 	/// </summary>
-	internal static unsafe std.bv* Tree_Construct(std.bv* self, std.bw* _Parg, std.ch* _Al) {
-		std.bw temp = *_Parg;
-		std.cg._Node* head = qyf(self);
+	internal static unsafe std._Tree* Tree_Construct(std._Tree* self, std.less* _Parg, std.allocator* _Al) {
+		std.less temp = *_Parg;
+		std._Tree_nod._Node* head = qyf(self);
 
 		*(int*)((System.IntPtr)self + 4) = (int)head;
 		*((sbyte*)((System.IntPtr)head + 21)) = (sbyte)1;

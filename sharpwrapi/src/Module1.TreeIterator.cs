@@ -1,5 +1,5 @@
 using System;
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
@@ -17,7 +17,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// The end iterator points at the head sentinel at offset 4 and records self as its container.
 	/// </summary>
-	internal static unsafe std.bv.iterator* Tree_End(std.bv* self, std.bv.iterator* result) {
+	internal static unsafe std._Tree.iterator* Tree_End(std._Tree* self, std._Tree.iterator* result) {
 		(*((int*)((System.IntPtr)result + 4))) = *((int*)((System.IntPtr)self + 4));
 		(*((int*)(result))) = (int)self;
 		return result;
@@ -27,7 +27,7 @@ internal partial class Module1 {
 	/// Comparing iterators from different containers, or a detached one, goes to the CRT
 	/// invalid-parameter handler before the node pointers are compared.
 	/// </summary>
-	internal static unsafe bool ConstIterator_NotEqual(std.bv.const_iterator* self, std.bv.const_iterator* _Right) {
+	internal static unsafe bool ConstIterator_NotEqual(std._Tree.const_iterator* self, std._Tree.const_iterator* _Right) {
 		uint container = (uint)(*((int*)(self)));
 		if (0 == container || (int)container != (*((int*)(_Right)))) {
 			_invalid_parameter_noinfo();
@@ -39,7 +39,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Default construction leaves both the container and the node null, so the result is detached.
 	/// </summary>
-	internal static unsafe std.bv.iterator* Iterator_ConstructDefault(std.bv.iterator* self) {
+	internal static unsafe std._Tree.iterator* Iterator_ConstructDefault(std._Tree.iterator* self) {
 		(*((int*)(self))) = 0;
 		(*((int*)((System.IntPtr)self + 4))) = 0;
 		return self;
@@ -48,21 +48,21 @@ internal partial class Module1 {
 	/// <summary>
 	/// Iterator and const iterator share a layout, so the const step routines are reused here.
 	/// </summary>
-	internal static unsafe std.bv.iterator* Iterator_Decrement(std.bv.iterator* self) {
-		qyt((std.bv.const_iterator*)self);
+	internal static unsafe std._Tree.iterator* Iterator_Decrement(std._Tree.iterator* self) {
+		qyt((std._Tree.const_iterator*)self);
 		return self;
 	}
 
-	internal static unsafe std.bv.iterator* Iterator_Increment(std.bv.iterator* self) {
-		qys((std.bv.const_iterator*)self);
+	internal static unsafe std._Tree.iterator* Iterator_Increment(std._Tree.iterator* self) {
+		qys((std._Tree.const_iterator*)self);
 		return self;
 	}
 
 	/// <summary>
 	/// Node is set before the container check; a null tree goes to the invalid-parameter handler.
 	/// </summary>
-	internal static unsafe std.bv.iterator* Tree_LowerBound(std.bv* self, std.bv.iterator* result, int* _Keyval) {
-		std.cg._Node* _Pnode = qxn(self, _Keyval);
+	internal static unsafe std._Tree.iterator* Tree_LowerBound(std._Tree* self, std._Tree.iterator* result, int* _Keyval) {
+		std._Tree_nod._Node* _Pnode = qxn(self, _Keyval);
 
 		(*((int*)(result))) = 0;
 		(*((int*)((System.IntPtr)result + 4))) = (int)_Pnode;
@@ -78,7 +78,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Keys are ordered as plain signed ints.
 	/// </summary>
-	internal static unsafe bool Less_Compare(std.bw* self, int* _Left, int* _Right) {
+	internal static unsafe bool Less_Compare(std.less* self, int* _Left, int* _Right) {
 		return (*_Left < *_Right);
 	}
 
@@ -86,7 +86,7 @@ internal partial class Module1 {
 	/// The node is stored before the container is checked; a null _Plist goes to the
 	/// invalid-parameter handler.
 	/// </summary>
-	internal static unsafe std.bv.iterator* Iterator_Construct(std.bv.iterator* self, std.cg._Node* _Pnode, std.bv* _Plist) {
+	internal static unsafe std._Tree.iterator* Iterator_Construct(std._Tree.iterator* self, std._Tree_nod._Node* _Pnode, std._Tree* _Plist) {
 		(*((int*)(self))) = 0;
 
 		(*((int*)((System.IntPtr)self + 4))) = (int)_Pnode;
@@ -103,7 +103,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Same container check as the not-equal compare.
 	/// </summary>
-	internal static unsafe bool ConstIterator_Equal(std.bv.const_iterator* self, std.bv.const_iterator* _Right) {
+	internal static unsafe bool ConstIterator_Equal(std._Tree.const_iterator* self, std._Tree.const_iterator* _Right) {
 		uint container = (uint)(*((int*)(self)));
 		if (0 == container || (int)container != (*((int*)(_Right)))) {
 			_invalid_parameter_noinfo();
@@ -114,7 +114,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Returns the raw node pointer held at offset 4.
 	/// </summary>
-	internal static unsafe std.cg._Node* ConstIterator_Node(std.bv.const_iterator* self) {
-		return (std.cg._Node*)(*((int*)((System.IntPtr)self + 4)));
+	internal static unsafe std._Tree_nod._Node* ConstIterator_Node(std._Tree.const_iterator* self) {
+		return (std._Tree_nod._Node*)(*((int*)((System.IntPtr)self + 4)));
 	}
 }

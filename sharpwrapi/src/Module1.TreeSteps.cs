@@ -1,12 +1,12 @@
-using f;
+using Native;
 
 internal partial class Module1 {
 
 	/// <summary>
 	/// Allocates the tree's head node; Tree_Construct links it to itself.
 	/// </summary>
-	internal static unsafe std.cg._Node* qyf(std.bv* self) {
-		std.cg._Node* head = (std.cg._Node*)@new(24);
+	internal static unsafe std._Tree_nod._Node* qyf(std._Tree* self) {
+		std._Tree_nod._Node* head = (std._Tree_nod._Node*)@new(24);
 		*Node_Color(head) = 1;
 		*Node_IsNil(head) = 0;
 		return head;
@@ -16,8 +16,8 @@ internal partial class Module1 {
 	/// Steps to the next node in key order: the leftmost node of the right subtree, or the first
 	/// ancestor reached from a left subtree.
 	/// </summary>
-	internal static unsafe void qys(std.bv.const_iterator* self) {
-		std.cg._Node* node = ConstIterator_Node(self);
+	internal static unsafe void qys(std._Tree.const_iterator* self) {
+		std._Tree_nod._Node* node = ConstIterator_Node(self);
 		if (0 != *Node_IsNil(node)) {
 			_invalid_parameter_noinfo();
 		} else if (0 == *Node_IsNil(*Node_Right(node))) {
@@ -26,7 +26,7 @@ internal partial class Module1 {
 				node = *Node_Left(node);
 			}
 		} else {
-			std.cg._Node* parent;
+			std._Tree_nod._Node* parent;
 			while (0 == *Node_IsNil(parent = *Node_Parent(node)) && node == *Node_Right(parent)) {
 				node = parent;
 			}
@@ -38,8 +38,8 @@ internal partial class Module1 {
 	/// <summary>
 	/// Steps to the previous node; from the head (end) it goes to the rightmost node.
 	/// </summary>
-	internal static unsafe void qyt(std.bv.const_iterator* self) {
-		std.cg._Node* node = ConstIterator_Node(self);
+	internal static unsafe void qyt(std._Tree.const_iterator* self) {
+		std._Tree_nod._Node* node = ConstIterator_Node(self);
 		if (0 != *Node_IsNil(node)) {
 			node = *Node_Right(node);
 		} else if (0 == *Node_IsNil(*Node_Left(node))) {
@@ -48,7 +48,7 @@ internal partial class Module1 {
 				node = *Node_Right(node);
 			}
 		} else {
-			std.cg._Node* parent;
+			std._Tree_nod._Node* parent;
 			while (0 == *Node_IsNil(parent = *Node_Parent(node)) && node == *Node_Left(parent)) {
 				node = parent;
 			}
@@ -62,10 +62,10 @@ internal partial class Module1 {
 	/// <summary>
 	/// First node whose key is not less than _Keyval; the head when there is none.
 	/// </summary>
-	internal static unsafe std.cg._Node* qxn(std.bv* self, int* _Keyval) {
-		std.cg._Node* head = (std.cg._Node*)(*(int*)((System.IntPtr)self + 4));
-		std.cg._Node* where = head;
-		std.cg._Node* node = *Node_Parent(head);
+	internal static unsafe std._Tree_nod._Node* qxn(std._Tree* self, int* _Keyval) {
+		std._Tree_nod._Node* head = (std._Tree_nod._Node*)(*(int*)((System.IntPtr)self + 4));
+		std._Tree_nod._Node* where = head;
+		std._Tree_nod._Node* node = *Node_Parent(head);
 		while (0 == *Node_IsNil(node)) {
 			if (Less_Compare(null, Node_Key(node), _Keyval)) {
 				node = *Node_Right(node);

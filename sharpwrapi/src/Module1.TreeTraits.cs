@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
@@ -8,8 +8,8 @@ internal partial class Module1 {
 	/// <summary>
 	/// The comparator is copied and discarded, since it holds no state.
 	/// </summary>
-	internal static unsafe std.cv* TreeTraits_Construct(std.cv* self, std.bw* _Parg, std.ch* _Al) {
-		std.bw temp = *_Parg;
+	internal static unsafe std._Tmap_traits* TreeTraits_Construct(std._Tmap_traits* self, std.less* _Parg, std.allocator* _Al) {
+		std.less temp = *_Parg;
 		return self;
 	}
 }

@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.CompilerServices;
@@ -8,8 +8,8 @@ internal partial class Module1 {
 	/// <summary>
 	/// The comparator argument is read and dropped, since it holds no state.
 	/// </summary>
-	internal static unsafe std.cq* TreeVal_Construct(std.cq* self, std.bw* _Parg, std.ch* _Al) {
-		std.bw temp = *_Parg;
+	internal static unsafe std._Tree_val* TreeVal_Construct(std._Tree_val* self, std.less* _Parg, std.allocator* _Al) {
+		std.less temp = *_Parg;
 		return self;
 	}
 }

@@ -1,4 +1,4 @@
-using f;
+using Native;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;

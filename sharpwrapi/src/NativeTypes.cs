@@ -2,14 +2,15 @@ using System.Runtime.InteropServices;
 
 // Native types that Module1 names, declared once as plain structs. A record that Module1 or the
 // wrapper classes read field by field keeps the Windows SDK's layout; the others only carry pointers.
-namespace f
+namespace Native
 {
-	public struct dt { public int handle; }
-	public struct du { public int handle; }
-	public struct dv { public int handle; }
-	public struct dw { public int handle; }
-	public struct dz { public int handle; }
-	public struct k { public int handle; }
+	// Slots that hold a GCHandle to a managed object (the roots Module1 constructs, gets and assigns).
+	public struct AdapterListRoot { public int handle; }
+	public struct StringBuilderRoot { public int handle; }
+	public struct NetworkListRoot { public int handle; }
+	public struct NetworkRoot { public int handle; }
+	public struct LogHandlerRoot { public int handle; }
+	public struct StringRoot { public int handle; }
 
 	public unsafe struct _GUID { public uint Data1; public ushort Data2; public ushort Data3; public fixed byte Data4[8]; }
 
@@ -85,37 +86,33 @@ namespace f
 	public enum _cairo_line_cap { CAIRO_LINE_CAP_BUTT, CAIRO_LINE_CAP_ROUND, CAIRO_LINE_CAP_SQUARE }
 	public enum _cairo_operator { CAIRO_OPERATOR_CLEAR, CAIRO_OPERATOR_SOURCE, CAIRO_OPERATOR_OVER }
 	public enum _WL_DISPLAY_PAGES { WLConnectionPage, WLSecurityPage }
-}
-
-namespace e
-{
-	public unsafe struct ee { public fixed byte address[6]; }
+	public unsafe struct DOT11_MAC_ADDRESS { public fixed byte address[6]; }
 }
 
 // The C++ standard library objects of the native vendor table (a map of int keys); their functions
 // keep 32-bit pointers in ints.
 namespace std
 {
-	public struct bv {
+	public struct _Tree {
 		public int allocator, head, size;
 		public struct iterator { public int container, node; }
 		public struct const_iterator { public int container, node; }
 	}
-	public struct cg {
+	public struct _Tree_nod {
 		public struct _Node { public int left, parent, right, key, value; public short colorAndNil; }
 	}
 	public struct _Iterator_base { public int container; }
-	public struct bw { }
-	public struct cc { public int data; }
-	public struct ce { public int key, value; }
-	public struct ch { }
-	public struct cn { public int what; }
-	public struct cq { }
-	public struct cr { }
-	public struct cs { }
-	public struct ct { }
-	public struct cu { public int node; }
-	public struct cv { }
+	public struct less { }
+	public struct basic_string { public int data; }
+	public struct pair { public int key, value; }
+	public struct allocator { }
+	public struct length_error { public int what; }
+	public struct _Tree_val { }
+	public struct value_compare { }
+	public struct _Alnod_type { }
+	public struct _Alptr_type { }
+	public struct _Tree_ptr { public int node; }
+	public struct _Tmap_traits { }
 	public struct exception { public int vtbl, what, doFree; }
 	public struct logic_error { public int vtbl, what, doFree, message; }
 }
@@ -124,11 +121,11 @@ namespace sharpwrapi
 {
 	/// <summary>Adapter list root at offset 8, as the enumeration callbacks read it.</summary>
 	[StructLayout(LayoutKind.Explicit, Size = 12)]
-	public struct DeviceEnumerator { [FieldOffset(8)] public f.dt adapter_list; }
+	public struct DeviceEnumerator { [FieldOffset(8)] public Native.AdapterListRoot adapter_list; }
 
 	/// <summary>Network list root at offset 8 and the current network's root at offset 20.</summary>
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	public struct NetworkEnumerator { [FieldOffset(8)] public f.dv network_list; [FieldOffset(20)] public f.dw network; }
+	public struct NetworkEnumerator { [FieldOffset(8)] public Native.NetworkListRoot network_list; [FieldOffset(20)] public Native.NetworkRoot network; }
 
 	public unsafe struct SupportedOIDEnumerator { public int count; public fixed uint oids[64]; }
 	public unsafe struct ieee80211_ie_wpa_suite_selector_s { public fixed byte oui[3]; public byte type; }

@@ -7,7 +7,7 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
-using f;
+using Native;
 using WlanApi;
 
 namespace sharpwrapi

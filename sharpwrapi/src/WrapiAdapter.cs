@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using f;
+using Native;
 using WlanApi;
 
 namespace sharpwrapi
