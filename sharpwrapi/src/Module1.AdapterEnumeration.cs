@@ -26,7 +26,7 @@ internal partial class Module1 {
 	/// Same flow as the SetupApi callback, but for adapter info records.
 	/// </summary>
 	internal static unsafe int EnumAdapterCallback(_LIBWRAPI_ADAPTER_INFO* data, void* param) {
-		sharpwrapi.WrapiAdapter adapter = qzs((sharpwrapi.DeviceEnumerator*)param, data);
+		sharpwrapi.WrapiAdapter adapter = CreateAdapter((sharpwrapi.DeviceEnumerator*)param, data);
 		if (null != adapter) {
 			sharpwrapi.Wrapi.LogLine("ading adapter \r\n");
 			((sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)param + 8))).Target).Add(adapter);
@@ -39,7 +39,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe int EnumWlanApiCallback(uint dwIndex, _WLAN_INTERFACE_INFO* interfaceInfo, void* param) {
 		sharpwrapi.Wrapi.LogLine("EnumWlanApiCallback .... \r\n");
-		sharpwrapi.WrapiAdapter adapter = qzs((sharpwrapi.DeviceEnumerator*)param, interfaceInfo);
+		sharpwrapi.WrapiAdapter adapter = CreateAdapter((sharpwrapi.DeviceEnumerator*)param, interfaceInfo);
 		if (null != adapter) {
 			sharpwrapi.Wrapi.LogLine("ading adapter \r\n");
 			((sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)param + 8))).Target).Add(adapter);
@@ -77,7 +77,7 @@ internal partial class Module1 {
 	/// _LIBWRAPI_ADAPTER_INFO.
 	/// </summary>
 	internal static unsafe sharpwrapi.WrapiAdapter CreateAdapter(sharpwrapi.DeviceEnumerator* self, _LIBWRAPI_SetupApiDevice* data) {
-		sharpwrapi.WrapiAdapter adapter = qzs(self, (_LIBWRAPI_ADAPTER_INFO*)data);
+		sharpwrapi.WrapiAdapter adapter = CreateAdapter(self, (_LIBWRAPI_ADAPTER_INFO*)data);
 		if (null == adapter) {
 			return null;
 		}
@@ -91,6 +91,6 @@ internal partial class Module1 {
 		if (param == null) {
 			return 0;
 		}
-		return qzv((sharpwrapi.SupportedOIDEnumerator*)param, SupportedOID);
+		return SupportedOIDEnumerator_Add((sharpwrapi.SupportedOIDEnumerator*)param, SupportedOID);
 	}
 }

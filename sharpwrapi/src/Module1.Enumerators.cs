@@ -7,7 +7,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// An adapter from WLAN API interface info: its GUID and description.
 	/// </summary>
-	internal static unsafe sharpwrapi.WrapiAdapter qzs(sharpwrapi.DeviceEnumerator* self, _WLAN_INTERFACE_INFO* interfaceInfo) {
+	internal static unsafe sharpwrapi.WrapiAdapter CreateAdapter(sharpwrapi.DeviceEnumerator* self, _WLAN_INTERFACE_INFO* interfaceInfo) {
 		if (interfaceInfo == null) {
 			return null;
 		}
@@ -17,7 +17,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// An adapter from adapter info; only wireless physical media are taken.
 	/// </summary>
-	internal static unsafe sharpwrapi.WrapiAdapter qzs(sharpwrapi.DeviceEnumerator* self, _LIBWRAPI_ADAPTER_INFO* data) {
+	internal static unsafe sharpwrapi.WrapiAdapter CreateAdapter(sharpwrapi.DeviceEnumerator* self, _LIBWRAPI_ADAPTER_INFO* data) {
 		if (0 == IsSupportedMedium(self, data, data == null ? 0u : data->physicalMedium)) {
 			return null;
 		}
@@ -28,7 +28,7 @@ internal partial class Module1 {
 	/// A network from a WLAN BSS entry; its information elements follow at ulIeOffset. A network
 	/// already in the list is skipped.
 	/// </summary>
-	internal static unsafe int rah(sharpwrapi.NetworkEnumerator* self, _WLAN_BSS_ENTRY* bss_entry) {
+	internal static unsafe int NetworkEnumerator_AddBssEntry(sharpwrapi.NetworkEnumerator* self, _WLAN_BSS_ENTRY* bss_entry) {
 		string ssid = new string((sbyte*)bss_entry->ucSSID, 0, (int)Math.Min(bss_entry->uSSIDLength, 32u), Encoding.UTF8);
 		sharpwrapi.WrapiNetwork n = new sharpwrapi.WrapiNetwork(ssid, bss_entry->dot11Bssid, bss_entry->lRssi, bss_entry->ulChCenterFrequency, bss_entry->usCapabilityInformation);
 		return AddNetwork(self, n, (byte*)bss_entry + bss_entry->ulIeOffset, (int)bss_entry->ulIeSize);
@@ -38,7 +38,7 @@ internal partial class Module1 {
 	/// A network from an NDIS BSSID record: the fixed fields (timestamp, beacon interval,
 	/// capability) open its IEs.
 	/// </summary>
-	internal static unsafe int rai(sharpwrapi.NetworkEnumerator* self, _NDIS_WLAN_BSSID_EX* data) {
+	internal static unsafe int NetworkEnumerator_AddNdisBssid(sharpwrapi.NetworkEnumerator* self, _NDIS_WLAN_BSSID_EX* data) {
 		string ssid = new string((sbyte*)data->Ssid, 0, (int)Math.Min(data->SsidLength, 32u), Encoding.UTF8);
 		ushort capability = *(ushort*)(data->IEs + 10);
 		sharpwrapi.WrapiNetwork n = new sharpwrapi.WrapiNetwork(ssid, data->MacAddress, data->Rssi, data->DSConfig, capability);
@@ -123,7 +123,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Records a supported OID while there is room; returns 1 so enumeration continues.
 	/// </summary>
-	internal static unsafe int qzv(sharpwrapi.SupportedOIDEnumerator* self, uint SupportedOID) {
+	internal static unsafe int SupportedOIDEnumerator_Add(sharpwrapi.SupportedOIDEnumerator* self, uint SupportedOID) {
 		if (self->count < 64) {
 			self->oids[self->count++] = SupportedOID;
 		}

@@ -18,11 +18,11 @@ internal partial class Module1 {
 	/// Both BSS callbacks pass their record to the enumerator given as param.
 	/// </summary>
 	internal static unsafe int EnumNdisBssidCallback(_NDIS_WLAN_BSSID_EX* data, void* param) {
-		return rai((sharpwrapi.NetworkEnumerator*)param, data);
+		return NetworkEnumerator_AddNdisBssid((sharpwrapi.NetworkEnumerator*)param, data);
 	}
 
 	internal static unsafe int EnumBssEntryCallback(_WLAN_BSS_ENTRY* bss_entry, void* param) {
-		return rah((sharpwrapi.NetworkEnumerator*)param, bss_entry);
+		return NetworkEnumerator_AddBssEntry((sharpwrapi.NetworkEnumerator*)param, bss_entry);
 	}
 
 	/// <summary>

@@ -45,13 +45,13 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe std._Tree.const_iterator* ConstIterator_Decrement(std._Tree.const_iterator* self) {
-		qyt(self);
+		ConstIterator_StepPrevious(self);
 
 		return self;
 	}
 
 	internal static unsafe std._Tree.const_iterator* ConstIterator_Increment(std._Tree.const_iterator* self) {
-		qys(self);
+		ConstIterator_StepNext(self);
 
 		return self;
 	}

@@ -12,7 +12,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe std._Tree* Tree_Construct(std._Tree* self, std.less* _Parg, std.allocator* _Al) {
 		std.less temp = *_Parg;
-		std._Tree_nod._Node* head = qyf(self);
+		std._Tree_nod._Node* head = Tree_AllocateHead(self);
 
 		*(int*)((System.IntPtr)self + 4) = (int)head;
 		*((sbyte*)((System.IntPtr)head + 21)) = (sbyte)1;

@@ -49,12 +49,12 @@ internal partial class Module1 {
 	/// Iterator and const iterator share a layout, so the const step routines are reused here.
 	/// </summary>
 	internal static unsafe std._Tree.iterator* Iterator_Decrement(std._Tree.iterator* self) {
-		qyt((std._Tree.const_iterator*)self);
+		ConstIterator_StepPrevious((std._Tree.const_iterator*)self);
 		return self;
 	}
 
 	internal static unsafe std._Tree.iterator* Iterator_Increment(std._Tree.iterator* self) {
-		qys((std._Tree.const_iterator*)self);
+		ConstIterator_StepNext((std._Tree.const_iterator*)self);
 		return self;
 	}
 
@@ -62,7 +62,7 @@ internal partial class Module1 {
 	/// Node is set before the container check; a null tree goes to the invalid-parameter handler.
 	/// </summary>
 	internal static unsafe std._Tree.iterator* Tree_LowerBound(std._Tree* self, std._Tree.iterator* result, int* _Keyval) {
-		std._Tree_nod._Node* _Pnode = qxn(self, _Keyval);
+		std._Tree_nod._Node* _Pnode = Tree_LowerBoundNode(self, _Keyval);
 
 		(*((int*)(result))) = 0;
 		(*((int*)((System.IntPtr)result + 4))) = (int)_Pnode;

@@ -5,7 +5,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Allocates the tree's head node; Tree_Construct links it to itself.
 	/// </summary>
-	internal static unsafe std._Tree_nod._Node* qyf(std._Tree* self) {
+	internal static unsafe std._Tree_nod._Node* Tree_AllocateHead(std._Tree* self) {
 		std._Tree_nod._Node* head = (std._Tree_nod._Node*)@new(24);
 		*Node_Color(head) = 1;
 		*Node_IsNil(head) = 0;
@@ -16,7 +16,7 @@ internal partial class Module1 {
 	/// Steps to the next node in key order: the leftmost node of the right subtree, or the first
 	/// ancestor reached from a left subtree.
 	/// </summary>
-	internal static unsafe void qys(std._Tree.const_iterator* self) {
+	internal static unsafe void ConstIterator_StepNext(std._Tree.const_iterator* self) {
 		std._Tree_nod._Node* node = ConstIterator_Node(self);
 		if (0 != *Node_IsNil(node)) {
 			_invalid_parameter_noinfo();
@@ -38,7 +38,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Steps to the previous node; from the head (end) it goes to the rightmost node.
 	/// </summary>
-	internal static unsafe void qyt(std._Tree.const_iterator* self) {
+	internal static unsafe void ConstIterator_StepPrevious(std._Tree.const_iterator* self) {
 		std._Tree_nod._Node* node = ConstIterator_Node(self);
 		if (0 != *Node_IsNil(node)) {
 			node = *Node_Right(node);
@@ -62,7 +62,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// First node whose key is not less than _Keyval; the head when there is none.
 	/// </summary>
-	internal static unsafe std._Tree_nod._Node* qxn(std._Tree* self, int* _Keyval) {
+	internal static unsafe std._Tree_nod._Node* Tree_LowerBoundNode(std._Tree* self, int* _Keyval) {
 		std._Tree_nod._Node* head = (std._Tree_nod._Node*)(*(int*)((System.IntPtr)self + 4));
 		std._Tree_nod._Node* where = head;
 		std._Tree_nod._Node* node = *Node_Parent(head);
