@@ -15,7 +15,7 @@ internal partial class Module1 {
 		sharpwrapi.WrapiAdapter adapter = CreateAdapter((sharpwrapi.DeviceEnumerator*)param, data);
 		if (null != adapter) {
 			sharpwrapi.Wrapi.LogLine("ading adapter \r\n");
-			((sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)param + 8))).Target).Add(adapter);
+			AdapterListRoot_Get(&((sharpwrapi.DeviceEnumerator*)param)->adapter_list).Add(adapter);
 		}
 		// Always returns 1 so enumeration continues even when no adapter was created for this
 		// device.
@@ -29,7 +29,7 @@ internal partial class Module1 {
 		sharpwrapi.WrapiAdapter adapter = CreateAdapter((sharpwrapi.DeviceEnumerator*)param, data);
 		if (null != adapter) {
 			sharpwrapi.Wrapi.LogLine("ading adapter \r\n");
-			((sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)param + 8))).Target).Add(adapter);
+			AdapterListRoot_Get(&((sharpwrapi.DeviceEnumerator*)param)->adapter_list).Add(adapter);
 		}
 		return 1;
 	}
@@ -42,7 +42,7 @@ internal partial class Module1 {
 		sharpwrapi.WrapiAdapter adapter = CreateAdapter((sharpwrapi.DeviceEnumerator*)param, interfaceInfo);
 		if (null != adapter) {
 			sharpwrapi.Wrapi.LogLine("ading adapter \r\n");
-			((sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)param + 8))).Target).Add(adapter);
+			AdapterListRoot_Get(&((sharpwrapi.DeviceEnumerator*)param)->adapter_list).Add(adapter);
 		}
 		return 1;
 	}
@@ -53,7 +53,7 @@ internal partial class Module1 {
 	internal static unsafe int AddAdapter(sharpwrapi.DeviceEnumerator* self, sharpwrapi.WrapiAdapter adapter) {
 		if (null != adapter) {
 			sharpwrapi.Wrapi.LogLine("ading adapter \r\n");
-			((sharpwrapi.WrapiAdapterList)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self + 8))).Target).Add(adapter);
+			AdapterListRoot_Get(&self->adapter_list).Add(adapter);
 			return 1;
 		}
 		return 0;
@@ -77,11 +77,7 @@ internal partial class Module1 {
 	/// _LIBWRAPI_ADAPTER_INFO.
 	/// </summary>
 	internal static unsafe sharpwrapi.WrapiAdapter CreateAdapter(sharpwrapi.DeviceEnumerator* self, _LIBWRAPI_SetupApiDevice* data) {
-		sharpwrapi.WrapiAdapter adapter = CreateAdapter(self, (_LIBWRAPI_ADAPTER_INFO*)data);
-		if (null == adapter) {
-			return null;
-		}
-		return adapter;
+		return CreateAdapter(self, (_LIBWRAPI_ADAPTER_INFO*)data);
 	}
 
 	/// <summary>

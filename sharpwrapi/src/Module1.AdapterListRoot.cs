@@ -40,6 +40,6 @@ internal partial class Module1 {
 	[System.Diagnostics.DebuggerStepThrough()]
 	internal static unsafe void AdapterListRoot_Destroy(AdapterListRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
-		*(int*)self = (int)0;
+		*(int*)self = 0;
 	}
 }

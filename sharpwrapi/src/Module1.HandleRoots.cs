@@ -24,7 +24,7 @@ internal partial class Module1 {
 	[System.Diagnostics.DebuggerStepThrough()]
 	internal static unsafe void NetworkRoot_Destroy(NetworkRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
-		*(int*)self = (int)0;
+		*(int*)self = 0;
 	}
 
 	internal static unsafe sharpwrapi.WrapiNetwork NetworkRoot_Get(NetworkRoot* self) {
@@ -57,7 +57,7 @@ internal partial class Module1 {
 	[System.Diagnostics.DebuggerStepThrough()]
 	internal static unsafe void LogHandlerRoot_Destroy(LogHandlerRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
-		*(int*)self = (int)0;
+		*(int*)self = 0;
 	}
 
 	internal static unsafe sharpwrapi.LogHandler LogHandlerRoot_Get(LogHandlerRoot* self) {
@@ -80,7 +80,7 @@ internal partial class Module1 {
 	/// string.
 	/// </summary>
 	internal static unsafe void LogHandlerCallback(void* param, sbyte* line) {
-		if ((System.IntPtr)param != (System.IntPtr)0 && (System.IntPtr)line != (System.IntPtr)0) {
+		if (param != null && line != null) {
 			((sharpwrapi.LogHandler)((GCHandle)new System.IntPtr(*(int*)param)).Target).Invoke(new string(line));
 		}
 	}
@@ -91,7 +91,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void LogHandlerParam_Destroy(sharpwrapi.log_handler_param* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
-		*(int*)self = (int)0;
+		*(int*)self = 0;
 	}
 
 	/// <summary>
@@ -108,7 +108,7 @@ internal partial class Module1 {
 	[System.Diagnostics.DebuggerStepThrough()]
 	internal static unsafe void StringBuilderRoot_Destroy(StringBuilderRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
-		*(int*)self = (int)0;
+		*(int*)self = 0;
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ internal partial class Module1 {
 	/// The current network is held through a GCHandle stored at offset 20 of the enumerator.
 	/// </summary>
 	internal static unsafe sharpwrapi.WrapiNetwork NetworkEnumerator_GetNetwork(sharpwrapi.NetworkEnumerator* self) {
-		return (sharpwrapi.WrapiNetwork)((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self + 20))).Target;
+		return NetworkRoot_Get(&self->network);
 	}
 
 	/// <summary>
@@ -34,11 +34,9 @@ internal partial class Module1 {
 		int count;
 		sharpwrapi.WrapiNetworkList network_list;
 
-		network_list =
-			(sharpwrapi.WrapiNetworkList)((GCHandle)new System.IntPtr(
-					*(int*)((System.IntPtr)self + 8))).Target;
+		network_list = NetworkListRoot_Get(&self->network_list);
 
-		count = ((int)network_list.NetworkCount);
+		count = network_list.NetworkCount;
 
 		i = 0;
 		if (i < count) {
@@ -65,8 +63,8 @@ internal partial class Module1 {
 	/// type byte after it is not checked.
 	/// </summary>
 	internal static unsafe int IsWpaSuiteSelector(sharpwrapi.NetworkEnumerator* self, sharpwrapi.ieee80211_ie_wpa_suite_selector_s* pwpa_gcs) {
-		if (0 == (int)(*((byte*)pwpa_gcs)) && 80 == (int)(*((byte*)pwpa_gcs + 1)) 
-			&& 242 == (int)(*((byte*)pwpa_gcs + 2))) {
+		if (0 == *((byte*)pwpa_gcs) && 80 == *((byte*)pwpa_gcs + 1) 
+			&& 242 == *((byte*)pwpa_gcs + 2)) {
 			return 1;
 		} else {
 			return 0;

@@ -47,6 +47,6 @@ internal partial class Module1 {
 	[System.Diagnostics.DebuggerStepThrough()]
 	internal static unsafe void NetworkListRoot_Destroy(NetworkListRoot* self) {
 		((GCHandle)new System.IntPtr(*(int*)((System.IntPtr)self))).Free();
-		*(int*)self = (int)0;
+		*(int*)self = 0;
 	}
 }

@@ -14,8 +14,8 @@ internal partial class Module1 {
 		if (oui_part == null) {
 			return 0;
 		}
-		return (*((byte*)oui_part) * 256
-				 + *((byte*)((System.IntPtr)oui_part + 1))) * 256
-				+ *((byte*)((System.IntPtr)oui_part + 2));
+		return (*oui_part * 256
+				 + *(oui_part + 1)) * 256
+				+ *(oui_part + 2);
 	}
 }

@@ -9,9 +9,9 @@ internal partial class Module1 {
 	/// Ring step grows with the radar radius: below 60 it is 10, below 100 it is 20, otherwise 30.
 	/// </summary>
 	internal static int GetRadiusStep(float radii) {
-		if ((double)radii < 60) {
+		if (radii < 60) {
 			return 10;
-		} else if ((double)radii < 100) {
+		} else if (radii < 100) {
 			return 20;
 		} else {
 			return 30;
@@ -22,9 +22,9 @@ internal partial class Module1 {
 	/// The number of divisions follows the same radius thresholds as the step.
 	/// </summary>
 	internal static int GetRadiusDivisions(float radii) {
-		if ((double)radii < 60) {
+		if (radii < 60) {
 			return 4;
-		} else if ((double)radii < 100) {
+		} else if (radii < 100) {
 			return 8;
 		} else {
 			return 10;
@@ -37,7 +37,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static void ComputeNetworkDistances(sharpwrapi.WrapiAdapter adapter, float radii, int count) {
 		// Floor distance is 12/70 of the radius, so no network is drawn at the centre.
-		float min_dist = (float)((float)radii * (double)12 / (double)70);
+		float min_dist = (float)(radii * 12d / 70);
 		sharpwrapi.WrapiNetwork n;
 		int i;
 		float slope;
@@ -47,9 +47,9 @@ internal partial class Module1 {
 			do {
 				n = adapter.networks[i];
 				if (null != n) {
-					slope = (float)(((double)radii - (double)min_dist) / -50d);
+					slope = (float)(((double)radii - min_dist) / -50d);
 					n.distance =
-						(float)((double)(float)n.RSSI * (double)slope + (float)((double)slope * 50d + (double)min_dist));
+						(float)((double)n.RSSI * slope + (float)(slope * 50d + min_dist));
 					// Signals stronger than -50 dBm would fall inside min_dist; they are clamped
 					// to it.
 					if (n.distance < min_dist) {

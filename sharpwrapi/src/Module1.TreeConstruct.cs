@@ -11,16 +11,15 @@ internal partial class Module1 {
 	/// right links all point to itself, which marks an empty tree.
 	/// </summary>
 	internal static unsafe std._Tree* Tree_Construct(std._Tree* self, std.less* _Parg, std.allocator* _Al) {
-		std.less temp = *_Parg;
 		std._Tree_nod._Node* head = Tree_AllocateHead(self);
 
 		*(int*)((System.IntPtr)self + 4) = (int)head;
-		*((sbyte*)((System.IntPtr)head + 21)) = (sbyte)1;
+		*((sbyte*)((System.IntPtr)head + 21)) = 1;
 		*(int*)((System.IntPtr)head + 4) = (int)head;
 		*(int*)head = (int)head;
 		*(int*)((System.IntPtr)head + 8) = (int)head;
 
-		(*((uint*)((System.IntPtr)self + 8))) = (uint)0;
+		(*((uint*)((System.IntPtr)self + 8))) = 0;
 
 		return self;
 	}

@@ -20,14 +20,13 @@ internal partial class Module1 {
 				// afterwards.
 				_Next = (*((std._Tree_nod._Node**)_Next));
 
-				delete((void*)_Rootnode);
+				delete(_Rootnode);
 				_Rootnode = _Next;
 			} while (0 == (*((sbyte*)((System.IntPtr)_Next + 21)))) ;
 		}
 	}
 
 	internal static unsafe std._Tree_nod* TreeNod_Construct(std._Tree_nod* self, std.less* _Parg, std.allocator* _Al) {
-		std.less temp = *_Parg;
 		return self;
 	}
 
@@ -47,7 +46,7 @@ internal partial class Module1 {
 	/// Nodes are freed one at a time; count is ignored.
 	/// </summary>
 	internal static unsafe void NodeAllocator_Deallocate(std._Alnod_type* self, std._Tree_nod._Node* _Ptr, uint count) {
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	/// <summary>
@@ -64,7 +63,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void NodePtrAllocator_Construct(std._Alptr_type* self, std._Tree_nod._Node** _Ptr, std._Tree_nod._Node** _Val) {
 		if (_Ptr != null) {
-			*((std._Tree_nod._Node**)_Ptr) = (*((std._Tree_nod._Node**)_Val));
+			*_Ptr = *_Val;
 		}
 	}
 
@@ -85,7 +84,7 @@ internal partial class Module1 {
 
 	internal static unsafe void NodePtr_Construct(std._Tree_nod._Node** _Ptr, std._Tree_nod._Node** _Val) {
 		if (_Ptr != null) {
-			*((std._Tree_nod._Node**)_Ptr) = (*((std._Tree_nod._Node**)_Val));
+			*_Ptr = *_Val;
 		}
 	}
 }

@@ -6,10 +6,9 @@ using System.Runtime.CompilerServices;
 internal partial class Module1 {
 
 	/// <summary>
-	/// The comparator is copied and discarded, since it holds no state.
+	/// The comparator is not kept, since it holds no state.
 	/// </summary>
 	internal static unsafe std._Tmap_traits* TreeTraits_Construct(std._Tmap_traits* self, std.less* _Parg, std.allocator* _Al) {
-		std.less temp = *_Parg;
 		return self;
 	}
 }

@@ -6,10 +6,9 @@ using System.Runtime.CompilerServices;
 internal partial class Module1 {
 
 	/// <summary>
-	/// The comparator argument is read and dropped, since it holds no state.
+	/// The comparator is not kept, since it holds no state.
 	/// </summary>
 	internal static unsafe std._Tree_val* TreeVal_Construct(std._Tree_val* self, std.less* _Parg, std.allocator* _Al) {
-		std.less temp = *_Parg;
 		return self;
 	}
 }
