@@ -33,13 +33,12 @@ namespace WifiMonitor
                 if (charted != value)
                 {
                     bool oldValue = charted;
-                    bool newValue = value;
 
                     charted = value;
 
                     if (ChartedChanged != null)
                     {
-                        ChartedChanged(this, oldValue, newValue);
+                        ChartedChanged(this, oldValue, value);
                     }
                 }
             }

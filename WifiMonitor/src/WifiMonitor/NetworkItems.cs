@@ -80,7 +80,7 @@ namespace WifiMonitor
 
             for (int i = 0; i < numAdapters; i++)
             {
-                IWrapiAdapter adapter = NetworkItems.getBuilder().GetAdapter(i) as IWrapiAdapter;
+                IWrapiAdapter adapter = NetworkItems.getBuilder().GetAdapter(i);
                 IWrapiNetworkList list = adapter.GetNetworks();
                 string adapterNameStr = adapter.Description;
 
@@ -434,7 +434,7 @@ namespace WifiMonitor
 
             for (int i = 0; i < numAdapters; i++)
             {
-                IWrapiAdapter adapter = getBuilder().GetAdapter(i) as IWrapiAdapter;
+                IWrapiAdapter adapter = getBuilder().GetAdapter(i);
                 if (Filter.accept(i, adapter, selectedAdapter))
                 {
                     string adapterNameStr = adapter.Description;

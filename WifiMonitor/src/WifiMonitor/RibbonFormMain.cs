@@ -98,7 +98,7 @@ namespace WifiMonitor
         delegate void UpdateAdapterDetailHandler(Int32 adapteridx);
 
         UpdateAdapterDetailHandler updateAdapterDetailHandler = null;
-        object[] updateAdapterDetailHandlerParams = new object[] { (Int32)0 };
+        object[] updateAdapterDetailHandlerParams = new object[] { 0 };
 
         /// <summary>
         /// Set on close to end the external-address loop at its next check.
@@ -173,8 +173,8 @@ namespace WifiMonitor
                 chartControl1.DataSource = rssiBindingSource;
 
                 XYDiagram diagram = chartControl1.Diagram as XYDiagram;
-                // ApplySettings, called a few lines below, replaces this maximum with 100 * poll
-                // seconds, so this value only lasts until then.
+                // ApplySettings, called a few lines below, replaces this maximum with MaxHistory *
+                // poll seconds, so this value only lasts until then.
                 diagram.AxisX.Range.MaxValue = items.MaxHistory;
 
 
@@ -328,7 +328,7 @@ namespace WifiMonitor
             this.timerPoll.Interval = pollTimeout * 1000;
 
             XYDiagram diagram = this.chartControl1.Diagram as XYDiagram;
-            diagram.AxisX.Range.MaxValue = 100 * pollTimeout;
+            diagram.AxisX.Range.MaxValue = items.MaxHistory * pollTimeout;
             diagram.AxisY.Range.MinValue = "-1000";
             diagram.AxisY.Range.ScrollingRange.MinValue = "-1000";
 
@@ -520,7 +520,7 @@ namespace WifiMonitor
             form.URL = filename;
             form.Text = "Glossary";
             form.EnableScrollBars(true);
-            form.ShowDialog((IWin32Window) this);            
+            form.ShowDialog(this);            
             form.Dispose();
         }
         #endregion
@@ -858,8 +858,7 @@ namespace WifiMonitor
         {
             int idx = this.gridViewNetworks.GetDataSourceRowIndex(rowHandle);
             NetworkItems items = this.networkItemsBindingSource[0] as NetworkItems;
-            NetworkItem item = items.Items[idx];
-            return item;
+            return items.Items[idx];
         }
 
         /// <summary>
@@ -935,8 +934,7 @@ namespace WifiMonitor
             {
                 string aspath = Assembly.GetCallingAssembly().Location;
                 string assemblyName = Assembly.GetCallingAssembly().GetName().Name;
-                String path = aspath.Remove(aspath.LastIndexOf(assemblyName));
-                return path;
+                return aspath.Remove(aspath.LastIndexOf(assemblyName));
             }
             catch (Exception)
             {
@@ -999,7 +997,7 @@ namespace WifiMonitor
             if (0 < numNetworks)
             {
                 int idx = this.settingsForm.getSelectedAdapterIndex();                
-                IWrapiAdapter adapter = NetworkItems.getBuilder().GetAdapter(idx) as IWrapiAdapter;
+                IWrapiAdapter adapter = NetworkItems.getBuilder().GetAdapter(idx);
 
                 // set state for coloring for connected adplater
                 WrapiAdapter madapter = adapter as WrapiAdapter;
@@ -1351,8 +1349,8 @@ namespace WifiMonitor
             if (null == value)
             {
                 this.linkTestMessage = "Connection Test canceled";
-                // 5 equals the Maximum set in startLinkTest, so a cancel shows the bar as full.
-                progressBarControlLinkTest.Position = 5;
+                // A cancel shows the bar as full.
+                progressBarControlLinkTest.Position = progressBarControlLinkTest.Properties.Maximum;
             }
             else
             {
@@ -1503,7 +1501,7 @@ namespace WifiMonitor
                 adapter.State = locationState;
 
                 Boolean enableTone = this.settingsForm.getEnableLocateSound();
-                locationState.SetLocateMode(adapter, item.Ssid, item.Bssid, (bool)enableTone);
+                locationState.SetLocateMode(adapter, item.Ssid, item.Bssid, enableTone);
                 items.LocateBSSID = item.Bssid;
                 items.LocateSSID = item.Ssid;
                 items.ResetHistory();
@@ -1820,7 +1818,7 @@ namespace WifiMonitor
             form.URL = filename;
             form.Text = "About Norvivia Wi-Fi Inspector";
             form.EnableScrollBars(false);
-            form.ShowDialog((IWin32Window) this);
+            form.ShowDialog(this);
             form.Dispose();
         }
 
