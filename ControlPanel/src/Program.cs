@@ -73,12 +73,12 @@ namespace ControlPanel
             Shell32.Folder networkConnectionFolder = null;
             Shell32.FolderItem wifiFolderItem = null;
 
-            Shell32.FolderItems c = fldr.Items();
+            Shell32.FolderItems controlPanelItems = fldr.Items();
             fldr.ParseName("java.cpl");
 
 
             //Find the Network Connections
-            foreach (Shell32.FolderItem item in c)
+            foreach (Shell32.FolderItem item in controlPanelItems)
             {
                 // Located by display name, so the search fails and returns false when the caption
                 // differs.
@@ -90,9 +90,9 @@ namespace ControlPanel
             }
             if (networkConnectionFolder == null)
                 return false;
-            Shell32.FolderItems favs = networkConnectionFolder.Items();
+            Shell32.FolderItems connectionItems = networkConnectionFolder.Items();
             //Find which interface is wifi connected
-            foreach (Shell32.FolderItem item in favs)
+            foreach (Shell32.FolderItem item in connectionItems)
             {
                 NetConDef def = getConnectionForName(item.Name);
                 // Shell items are matched to adapters in two steps: the item name equals the

@@ -100,13 +100,13 @@ namespace ControlPanel
         private static void updateConnectionDefinitions()
         {
             connection_defs.Clear();
-            NetSharingManager m = new NetSharingManager(); // has to be created before the collection is enumerated
-            INetSharingEveryConnectionCollection connections = m.EnumEveryConnection;
+            NetSharingManager sharingManager = new NetSharingManager(); // has to be created before the collection is enumerated
+            INetSharingEveryConnectionCollection connections = sharingManager.EnumEveryConnection;
             System.Collections.IEnumerator enumerator = connections.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 INetConnection connection = enumerator.Current as INetConnection;
-                INetConnectionProps props = m.get_NetConnectionProps(connection);
+                INetConnectionProps props = sharingManager.get_NetConnectionProps(connection);
                 connection_defs.Add(new NetConDef(connection, props));
             }
         }
@@ -158,12 +158,12 @@ namespace ControlPanel
             updateConnectionDefinitions();
 
             Shell32.Shell shell = new Shell32.ShellClass();
-            Shell32.Folder f = shell.NameSpace((object)Shell32.ShellSpecialFolderConstants.ssfCONTROLS);
+            Shell32.Folder controlPanel = shell.NameSpace(Shell32.ShellSpecialFolderConstants.ssfCONTROLS);
             Shell32.Folder netConFolder = null;
             Shell32.FolderItem netConFolderItem = null;
            
-            Shell32.FolderItems items1 = f.Items();
-            foreach (Shell32.FolderItem fi in items1)
+            Shell32.FolderItems controlPanelItems = controlPanel.Items();
+            foreach (Shell32.FolderItem fi in controlPanelItems)
             {
                 // Compared against the display name, so this lookup depends on that exact text.
                 if ("Network Connections" == fi.Name)
@@ -177,8 +177,8 @@ namespace ControlPanel
                 return false;
             }
 
-            Shell32.FolderItems items2 = netConFolder.Items();
-            foreach (Shell32.FolderItem fi in items2)
+            Shell32.FolderItems connectionItems = netConFolder.Items();
+            foreach (Shell32.FolderItem fi in connectionItems)
             {
                 // Folder items carry connection names, so map them through the refreshed cache to
                 // compare device names.

@@ -705,25 +705,25 @@ namespace WifiMonitor
             // DeviceName.
             var shellClass = new Shell32.ShellClass();
             var globalFolder = shellClass.NameSpace(3);
-            Shell32.Folder networkFolderItems = null;
+            Shell32.Folder networkFolder = null;
             Shell32.FolderItem networkIconItem = null;
             var items = globalFolder.Items();
             foreach(Shell32.FolderItem fi in items)
             {
                 if ("Network Connections" == fi.Name)
                 {
-                    networkFolderItems = fi.GetFolder as Shell32.Folder;
+                    networkFolder = fi.GetFolder as Shell32.Folder;
                     break;
                 }
             }
-            if (networkFolderItems == null)
+            if (networkFolder == null)
             {
                 return false;
             }
 
-            Shell32.FolderItems fiitems = networkFolderItems.Items();
+            Shell32.FolderItems connectionItems = networkFolder.Items();
             updateConnectionDefinitions();
-            foreach (Shell32.FolderItem fi in fiitems)
+            foreach (Shell32.FolderItem fi in connectionItems)
             {
                 var ndef = getConnectionForName(fi.Name);
                 if (ndef != null)
