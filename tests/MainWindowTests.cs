@@ -348,7 +348,7 @@ namespace Tests
                 Ui.Answer("Ok", dialog =>
                 {
                     ((SettingsForm)dialog).comboBoxEditDisplayUnits.SelectedIndex = 0;
-                    ((SettingsForm)dialog).comboBoxEditPoolingInterval.SelectedIndex = 5;
+                    ((SettingsForm)dialog).comboBoxEditPollingInterval.SelectedIndex = 5;
                 });
                 Ui.Click(form, "barButtonSettings_ItemClick");
                 Assert.Equal("Signal (%)", Ui.Get<DevExpress.XtraGrid.Columns.GridColumn>(form, "colRssi").Caption);

@@ -403,7 +403,7 @@ namespace WifiMonitor
         /// <summary>
         /// Each call advances tick, rebuilds Items and appends one snapshot to the history.
         /// </summary>
-        public void update(int selectedAdapter, int poolTimeoutSec)
+        public void update(int selectedAdapter, int pollTimeoutSec)
         {
             tick++;
             items.Clear();
@@ -496,7 +496,7 @@ namespace WifiMonitor
                                     if (Filter.contributesToHistory(ni, network))
                                     {
                                         ni.SetCharted(true);
-                                        addToRssiHistory(snapshot, adapterNameStr, network, poolTimeoutSec);
+                                        addToRssiHistory(snapshot, adapterNameStr, network, pollTimeoutSec);
                                     }
                                 }
                                 else
@@ -507,7 +507,7 @@ namespace WifiMonitor
                                         // setter, so onChartingChanged also adds a chart entry. At
                                         // most ten networks are taken per call.
                                         ni.Charted = true;
-                                        addToRssiHistory(snapshot, adapterNameStr, network, poolTimeoutSec);
+                                        addToRssiHistory(snapshot, adapterNameStr, network, pollTimeoutSec);
                                         numNonChartedNetworks++;
                                     }
                                 }
@@ -516,7 +516,7 @@ namespace WifiMonitor
                             if (ni.LocatedNetwork)
                             {
                                 ni.SetCharted(true);
-                                addToRssiHistory(snapshot, adapterNameStr, network, poolTimeoutSec);
+                                addToRssiHistory(snapshot, adapterNameStr, network, pollTimeoutSec);
                             }
                         }
 
@@ -563,7 +563,7 @@ namespace WifiMonitor
             // Times count back from the newest snapshot. With three snapshots and a 5 second
             // interval they become 10, 5 and 0.
             int ofs = Math.Min(maxHistory, rssiHistory.Count) - 1;
-            ofs *= poolTimeoutSec;
+            ofs *= pollTimeoutSec;
 
             foreach (RssiSnapshot hi in rssiHistory)
             {
@@ -573,7 +573,7 @@ namespace WifiMonitor
                 }
                 hi.Time = ofs;
                 allRssi.AddRange(hi.RssiValues);
-                ofs -= poolTimeoutSec;
+                ofs -= pollTimeoutSec;
             }
 
             add_all_networks = false;

@@ -284,12 +284,12 @@ namespace WifiMonitor
                         items.ResetHistory();
                         this.rssiBindingSource.ResetBindings(false);
                     }
-                    this.doPoolRefresh();
+                    this.doPollRefresh();
                 }
             }
             finally
             {
-                // Cleared in finally so a failure in the dialog does not leave doPoolRefresh
+                // Cleared in finally so a failure in the dialog does not leave doPollRefresh
                 // reloading adapters for a closed dialog.
                 settingsShown = false;
             }
@@ -1099,7 +1099,7 @@ namespace WifiMonitor
         private void pollTimer_Tick(object sender, EventArgs e)
         {
             
-            doPoolRefresh();
+            doPollRefresh();
         }
 
         /// <summary>
@@ -1122,7 +1122,7 @@ namespace WifiMonitor
         /// chart are reset so they read the new data. The context menu is detached when the grid
         /// has no rows, so right-clicking an empty grid shows nothing.
         /// </summary>
-        private void doPoolRefresh()
+        private void doPollRefresh()
         {
             NetworkItems items = this.networkItemsBindingSource[0] as NetworkItems;
             items.Refresh(this.settingsForm.getSelectedAdapterIndex(), this.settingsForm.getPollTimeoutSeconds());
@@ -1516,7 +1516,7 @@ namespace WifiMonitor
             {
                 DoExitLocateMode();
             }
-            this.doPoolRefresh();
+            this.doPollRefresh();
             this.doRadarUpdate();
         }
 
@@ -1597,7 +1597,7 @@ namespace WifiMonitor
             if (this.connectToolStripMenuItem.Text.StartsWith("Disconnect"))
             {
                 this.timerPoll.Enabled = true;
-                this.doPoolRefresh();
+                this.doPollRefresh();
                 return;
             }
 
@@ -1617,7 +1617,7 @@ namespace WifiMonitor
                 }
             }
             this.timerPoll.Enabled = true;
-            this.doPoolRefresh();
+            this.doPollRefresh();
         }
 
 
@@ -1767,7 +1767,7 @@ namespace WifiMonitor
 
         private void barButtonRefreshNow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            doPoolRefresh();
+            doPollRefresh();
             doRadarUpdate();
         }
         
@@ -1874,14 +1874,14 @@ namespace WifiMonitor
         private void simpleButtonExitLocateMode_Click(object sender, EventArgs e)
         {
             DoExitLocateMode();
-            doPoolRefresh();
+            doPollRefresh();
             doRadarUpdate();
         }
 
         private void barButtonItemExitLocate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             DoExitLocateMode();
-            doPoolRefresh();
+            doPollRefresh();
             doRadarUpdate();
         }
 

@@ -46,7 +46,7 @@ namespace WifiMonitor
         internal DevExpress.XtraEditors.ComboBoxEdit comboBoxEditRssiMethod;
         internal DevExpress.XtraEditors.ComboBoxEdit comboBoxEditRadarType;
         internal DevExpress.XtraEditors.ComboBoxEdit comboBoxEditLocateSound;
-        internal DevExpress.XtraEditors.ComboBoxEdit comboBoxEditPoolingInterval;
+        internal DevExpress.XtraEditors.ComboBoxEdit comboBoxEditPollingInterval;
         internal DevExpress.XtraEditors.ComboBoxEdit comboBoxEditAdapter;
         private DevExpress.XtraEditors.LabelControl labelControlRSSIExplain;
         private DevExpress.XtraEditors.LabelControl labelControlDisplayUnits;
@@ -58,7 +58,7 @@ namespace WifiMonitor
         /// Each entry is the seconds for the Polling Interval item at the same index, so the order
         /// must match the combo list; index 4 gives 5 seconds.
         /// </summary>
-        static int[] poolTimeouts = { 1, 2, 3, 4, 5, 10, 30 };
+        static int[] pollTimeouts = { 1, 2, 3, 4, 5, 10, 30 };
 
         public SettingsForm()
         {
@@ -112,7 +112,7 @@ namespace WifiMonitor
             comboBoxEditRadarType.SelectedIndex = settingsData.sweepType;
             comboBoxEditRssiMethod.SelectedIndex = settingsData.rssiMethod;
             comboBoxEditRssiMethod_SelectedIndexChanged(comboBoxEditRssiMethod, EventArgs.Empty);
-            comboBoxEditPoolingInterval.SelectedIndex = settingsData.poolIntervalIndex;
+            comboBoxEditPollingInterval.SelectedIndex = settingsData.pollIntervalIndex;
         }
         private void reloadAdapterItems() {
             WrapiAdapterList adapters = NetworkItems.getBuilder().AdapterList;
@@ -169,7 +169,7 @@ namespace WifiMonitor
         internal int getPollTimeoutSeconds() {
             // The stored index must lie in 0..6. It comes straight from the registry or the combo
             // and is not range-checked here.
-            return poolTimeouts[settingsData.poolIntervalIndex];
+            return pollTimeouts[settingsData.pollIntervalIndex];
         }
 
 
@@ -179,7 +179,7 @@ namespace WifiMonitor
             settingsData.locateSound = comboBoxEditLocateSound.SelectedIndex;
             settingsData.sweepType = comboBoxEditRadarType.SelectedIndex;
             settingsData.rssiMethod = comboBoxEditRssiMethod.SelectedIndex;
-            settingsData.poolIntervalIndex = comboBoxEditPoolingInterval.SelectedIndex;
+            settingsData.pollIntervalIndex = comboBoxEditPollingInterval.SelectedIndex;
             saveSettingsData();
         }
 
@@ -283,7 +283,7 @@ namespace WifiMonitor
             settingsData.rssiMethod = GetProperty("RssiMethod", 1);
             settingsData.sweepType = GetProperty("SweepType", 1);
             settingsData.locateSound = GetProperty("LocateSound", 1);
-            settingsData.poolIntervalIndex = GetProperty("PoolIntervalIndex", 4);
+            settingsData.pollIntervalIndex = GetProperty("PoolIntervalIndex", 4);
             // Reading the property loads the name from the registry only if no name is cached yet.
             layoutName = LayoutName;
         }
@@ -296,7 +296,7 @@ namespace WifiMonitor
             WriteProperty("RssiMethod", settingsData.rssiMethod);
             WriteProperty("SweepType", settingsData.sweepType);
             WriteProperty("LocateSound", settingsData.locateSound);
-            WriteProperty("PoolIntervalIndex", settingsData.poolIntervalIndex);
+            WriteProperty("PoolIntervalIndex", settingsData.pollIntervalIndex);
         }
         internal bool getEnableLocateSound() {
             // Any non-zero index counts as On.
@@ -347,7 +347,7 @@ namespace WifiMonitor
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.comboBoxEditLocateSound = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.comboBoxEditPoolingInterval = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboBoxEditPollingInterval = new DevExpress.XtraEditors.ComboBoxEdit();
             this.btnOk = new DevExpress.XtraEditors.SimpleButton();
             this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
@@ -358,7 +358,7 @@ namespace WifiMonitor
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditRssiMethod.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditRadarType.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditLocateSound.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditPoolingInterval.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditPollingInterval.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditAdapter.Properties)).BeginInit();
             this.SuspendLayout();
             // 
@@ -460,14 +460,14 @@ namespace WifiMonitor
             this.labelControl5.TabIndex = 1;
             this.labelControl5.Text = "Polling Interval";
             // 
-            // comboBoxEditPoolingInterval
+            // comboBoxEditPollingInterval
             // 
-            this.comboBoxEditPoolingInterval.EditValue = " 5 seconds";
-            this.comboBoxEditPoolingInterval.Location = new System.Drawing.Point(139, 222);
-            this.comboBoxEditPoolingInterval.Name = "comboBoxEditPoolingInterval";
-            this.comboBoxEditPoolingInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBoxEditPollingInterval.EditValue = " 5 seconds";
+            this.comboBoxEditPollingInterval.Location = new System.Drawing.Point(139, 222);
+            this.comboBoxEditPollingInterval.Name = "comboBoxEditPollingInterval";
+            this.comboBoxEditPollingInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboBoxEditPoolingInterval.Properties.Items.AddRange(new object[] {
+            this.comboBoxEditPollingInterval.Properties.Items.AddRange(new object[] {
             " 1 second",
             " 2 seconds",
             " 3 seconds",
@@ -475,9 +475,9 @@ namespace WifiMonitor
             " 5 seconds",
             "10 seconds",
             "30 seconds"});
-            this.comboBoxEditPoolingInterval.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.comboBoxEditPoolingInterval.Size = new System.Drawing.Size(196, 20);
-            this.comboBoxEditPoolingInterval.TabIndex = 2;
+            this.comboBoxEditPollingInterval.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboBoxEditPollingInterval.Size = new System.Drawing.Size(196, 20);
+            this.comboBoxEditPollingInterval.TabIndex = 2;
             // 
             // btnOk
             // 
@@ -553,7 +553,7 @@ namespace WifiMonitor
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.comboBoxEditAdapter);
             this.Controls.Add(this.labelControl6);
-            this.Controls.Add(this.comboBoxEditPoolingInterval);
+            this.Controls.Add(this.comboBoxEditPollingInterval);
             this.Controls.Add(this.labelControl5);
             this.Controls.Add(this.comboBoxEditLocateSound);
             this.Controls.Add(this.labelControl4);
@@ -574,7 +574,7 @@ namespace WifiMonitor
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditRssiMethod.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditRadarType.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditLocateSound.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditPoolingInterval.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditPollingInterval.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditAdapter.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -606,7 +606,7 @@ namespace WifiMonitor
         public int rssiMethod;
         public int sweepType;
         public int locateSound;
-        public int poolIntervalIndex;
+        public int pollIntervalIndex;
         // 0 - None, 1 - Radar, 2 - Sonar
 
         internal SettingsData()
@@ -617,7 +617,7 @@ namespace WifiMonitor
 			rssiMethod = 1;
 			sweepType = 1;
 			locateSound = 1;
-			poolIntervalIndex = 4;// pool timeouts = { 1, 2, 3, 4, 5, 10, 30} - 4 means 5 sec
+			pollIntervalIndex = 4;// poll timeouts = { 1, 2, 3, 4, 5, 10, 30} - 4 means 5 sec
 		}
     }
 
