@@ -430,7 +430,7 @@ namespace WifiMonitor
         /// </summary>
         private void RadarShrinked(ControlEffects.ShrinkEffect effect)
         {
-            effect.CompleteAction -= new ControlEffects.EffectCompleteAction(RadarShrinked); ;
+            effect.CompleteAction -= new ControlEffects.EffectCompleteAction(RadarShrinked);
             effect.Dispose();
             restoreLayout(this.layoutControl1, "layout_radar");
         }
@@ -1867,7 +1867,6 @@ namespace WifiMonitor
             }
             catch (Exception)
             {
-                ;
             }
         }
 
